@@ -1,0 +1,183 @@
+using System;
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Threading;
+using SWPlatform.Live;
+
+namespace VALVOBEX.LiveWrapper
+{
+    /// <summary>
+    /// LiveCamera class for managing camera access.
+    /// </summary>
+    public class LiveCamera : IDisposable
+    {
+        #region public methods
+
+        ///
+        ///<summary>
+        ///<para>Return if the camera is connected. This function is obsolete.</para> 
+        ///</summary> 
+        ///<returns>
+        ///<para>true if connected, otherwise false</para> 
+        ///</returns>
+        /// 
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsConnected()
+        {
+            // camera_ is passed without a null check to native code.
+            bool result = Module1.LiveCameraIsConnected(camera_);
+
+            return result;
+        }
+
+        ///<summary>
+        ///<para>If grabbing this will interrupt the same.</para> 
+        ///</summary>
+        public unsafe void StopGrabbing()
+        {
+            // Forwards to native code; it is meant to interrupt grabbing only when grabbing is in
+            // progress.
+            Module1.LiveCameraStopGrabbing(camera_);
+        }
+
+        /// <summary>
+        ///  Checks if the object is grabbing frames.
+        /// </summary>
+        /// <returns></returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsGrabbing()
+        {
+            bool result = Module1.LiveCameraIsGrabbing(camera_);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Check if the camera is ready to receive frames (when everything is set to stream).
+        /// </summary>
+        /// <returns></returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsRtpReady()
+        {
+            bool result = Module1.LiveCameraIsRtpReady(camera_);
+
+            return result;
+        }
+
+        /// <summary>
+        /// Retrieve the commander of the camera.
+        /// </summary>
+        /// <returns></returns>
+        public Commander GetCommander()
+        {
+            // Returns the shared commander, which becomes invalid once this camera is disposed.
+            Commander result = commander_;
+            return result;
+        }
+        #endregion // public methods
+
+        #region IDisposable methods
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                DoDispose();
+            }
+        }
+
+        private unsafe void DoDispose()
+        {
+            // The commander is disposed before the native camera is released, since it may depend
+            // on that camera.
+            IDisposable disposable = commander_;
+
+            if (disposable != null)
+            {
+                disposable.Dispose();
+            }
+            SWPlatform.Live.LiveCamera* liveCamera = camera_;
+
+            if (liveCamera != null)
+            {
+                // The second argument 1 is passed as the delete flag; camera_ is not cleared, so a
+                // second Dispose repeats it.
+                void* result = Module1.DisposeLiveCamera(liveCamera, 1u);
+            }
+        }
+
+        ///
+        /// <summary>
+        /// Destructor
+        /// </summary>
+        ///
+        public void Dispose()
+        {
+            // Callers must call this only once, as native deletion runs on every call.
+            Dispose(true);
+
+            GC.SuppressFinalize(this);
+        }
+
+        #endregion // IDisposable methods
+
+        #region data members
+
+        /// <summary>
+        /// Native camera object
+        /// </summary>
+        unsafe private SWPlatform.Live.LiveCamera* camera_;
+        private Commander commander_;
+        /// <summary>
+        /// This thread is not stopped or joined in DoDispose.
+        /// </summary>
+        private Thread m_DisconnectThread;
+        private Identity _id;
+        #endregion // data members
+    }
+
+    #region RtpException
+    /// <summary>
+    /// RTP exception class.
+    /// </summary>
+    public class RtpException : System.Exception
+    {
+        #region public methods 
+
+        /// <summary>
+        ///  Get the error code
+        /// </summary>
+        public int Code
+        {
+            // Returns the default zero unless set elsewhere in this class.
+            get { return code_; }
+        }	
+
+        /// <summary>
+        /// Get the full description
+        /// </summary>
+        public String Description
+        {
+            get { return description_; }
+        }
+
+        /// <summary>
+        /// Get the reason
+        /// </summary>
+        public String Reason
+        {
+            get { return reason_; }
+        }
+
+        #endregion //public methods
+
+        #region data members
+
+        private int code_;
+        private String description_;
+        private String reason_;
+
+        #endregion //data members
+    }
+    #endregion //RtpException
+}
