@@ -124,6 +124,13 @@ namespace Stubs
             return bmp;
         }
 
+        /// <summary>Stores a file in the camera (as its image save does); the camera then serves it over FTP.</summary>
+        public void SaveFile(string name, byte[] data)
+        {
+            Set("File:" + name, data);
+            StandInFtpServer.Start(this);
+        }
+
         static Color Colour(int palette, double f)
         {
             int v = (int)(255 * f);
