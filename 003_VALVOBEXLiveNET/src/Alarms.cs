@@ -22,7 +22,8 @@ namespace VALVOBEX.LiveNET
         {
             MeasurementFunction = 0,
             DigitalInput = 1,
-            TemperatureSensor = 2
+            TemperatureSensor = 2,
+            DigInput = DigitalInput, Measurement = MeasurementFunction // names 005 uses
         }
 
         public enum AlarmType

@@ -31,13 +31,15 @@ namespace VALVOBEX.LiveNET
       DI_AUTO,
       DI_FAR,
       DI_NEAR,
-      DI_UNKNOWN
+      DI_UNKNOWN,
+      FREEZE_INHIBIT = DI_DISABLE // name 005 uses
    }
 
    public enum DistUnit
    {
       Meter = 0,
-      Feet
+      Feet,
+      METER = Meter, Foot = Feet // names 005 uses
    }
 
    public enum FileImageFormat
@@ -57,13 +59,15 @@ namespace VALVOBEX.LiveNET
       MIN_T,
       MAX_T,
       AVG_T,
-      SDEV_T
+      SDEV_T,
+      NO = VALUE_T // name 005 uses
    }
 
    public enum FuncType
    {
       MBOX = 0,
-      SPOT
+      SPOT,
+      MEASURE = MBOX // name 005 uses
    }
 
    public interface ICameraControl
@@ -105,6 +109,7 @@ namespace VALVOBEX.LiveNET
       void SetLabel(string label);
    }
 
+#if false // second copy of the class in CameraControl.cs: that one is built
    /// <summary>
    /// Adapts the native camera-control object to the public ICameraControl interface. Most members
    /// first require _camera.Connected and throw CameraNotConnectedException otherwise, so no native
@@ -478,4 +483,5 @@ namespace VALVOBEX.LiveNET
          _cameraControl.SetLabel(label);
       }
    }
+#endif
 }

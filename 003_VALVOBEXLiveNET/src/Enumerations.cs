@@ -26,7 +26,8 @@ namespace VALVOBEX.LiveNET
     public enum TemperatureUnit
     {
         Celsius,
-        Fahrenheit
+        Fahrenheit,
+        CELCIUS = Celsius // name 005 uses
     };
 
     public enum VideoOutput

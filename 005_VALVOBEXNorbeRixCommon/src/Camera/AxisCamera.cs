@@ -1,15 +1,12 @@
 using System;
 using VALVOBEX.LiveNET;
-using VALVOBEX.LiveNET.Helpers;
-using VALVOBEX.LiveNET.Finder;
+using static VALVOBEX.LiveNET.Finder;
 using System.Drawing.Imaging;
 using System.Drawing;
-using VALVOBEX.LiveNET.Status;
 using System.Threading;
 using System.ComponentModel;
-using VALVOBEX.NorbeRix.Common.Events;
 using System.Net.NetworkInformation;
-using VALVOBEX.LiveNET.Alarms;
+using static VALVOBEX.LiveNET.Alarms;
 
 namespace VALVOBEX.NorbeRix.Common.Camera
 {

@@ -1,6 +1,6 @@
 using VALVOBEX.NorbeRix.Common.Utils;
 using VALVOBEX.LiveNET;
-using VALVOBEX.LiveNET.Alarms;
+using static VALVOBEX.LiveNET.Alarms;
 using VALVOBEX.LiveNET.Interfaces;
 using log4net;
 using System;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Configuration;
 using VALVOBEX.NorbeRix.Common.Localization;
 using VALVOBEX.LiveNET;
-using VALVOBEX.LiveNET.Finder;
+using static VALVOBEX.LiveNET.Finder;
 
 namespace VALVOBEX.NorbeRix.Common.Camera
 {
@@ -21,10 +21,10 @@ namespace VALVOBEX.NorbeRix.Common.Camera
                 // Returns null when the identity is not supported.
                 switch (service)
                 {
-                    case Service.FLIRCAM:
+                    case Service.ValvobexCameras:
                         camera = new ValvobexCamera(identity, timeStamp);
                         break;
-                    case Service.AXIS:
+                    case Service.AxisCameras:
                         camera = new AxisCamera(identity, timeStamp);
                         break;
                 }
@@ -54,9 +54,9 @@ namespace VALVOBEX.NorbeRix.Common.Camera
         {
             // Only family "A" is a thermal camera; every other family is treated as AXIS.
             if (identity.FamilyID.Equals("A"))
-                return Service.FLIRCAM;
+                return Service.ValvobexCameras;
             else
-                return Service.AXIS;
+                return Service.AxisCameras;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using VALVOBEX.LiveNET;
 using VALVOBEX.NorbeRix.Common.Utils;
-using VALVOBEX.NorbeRix.Common.Settings;
 using System.Drawing;
 using System.Diagnostics;
 using System.Reflection;
@@ -499,6 +498,14 @@ namespace VALVOBEX.NorbeRix.Common.Camera
             foreach (string palette in palettes)
             {
                 _palettes.Add(palette);
+            }
+        }
+
+        private void GetAllSupportedFrameRates()
+        {
+            foreach (string frameRate in GetSupportedFrameRates())
+            {
+                _frameRates.Add(frameRate);
             }
         }
 

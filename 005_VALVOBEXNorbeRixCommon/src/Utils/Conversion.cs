@@ -16,7 +16,7 @@ namespace VALVOBEX.NorbeRix.Common.Utils
         /// gives 3.048 m.
         /// </summary>
         private static double METER_TO_FOOT_FACTOR = 0.3048;
-        private static double KELVIN_TO_FAHRENHEIT_FACTOR = 1.0;
+        private static double KELVIN_TO_FAHRENHEIT_FACTOR = 1.8;
 
         public static String GetTempInSelectedUnit(double kelvinTemp, TemperatureUnit unit)
         {
