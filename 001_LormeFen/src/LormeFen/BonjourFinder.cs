@@ -16,7 +16,9 @@ namespace LormeFen
         public enum BonjourService
         {
             ValvobexCameras,
-            AxisCameras
+            AxisCameras,
+            BonjourServiceMdns = ValvobexCameras,
+            BonjourServiceAxis = AxisCameras
         }
 
         /// <summary>
@@ -29,6 +31,75 @@ namespace LormeFen
 		private NativeHandlerDeviceReply handlerDeviceReply_;
 		private GCHandle refHandleDeviceReply_;
 		private unsafe CBonjourScanner* bonjourScanner;
+
+        public unsafe BonjourFinder()
+		{
+			this.bonjourScanner = Module1.BonjourScannerNew();
+		}
+
+        /// <summary>
+        /// Pins both delegates and hands their native entry points to the scanner.
+        /// </summary>
+        public unsafe void RegisterHandler()
+		{
+			this.handlerResolveReply_ = new NativeHandlerResolveReply(this.HandlerResolveReply);
+			this.refHandleResolveReply_ = GCHandle.Alloc(this.handlerResolveReply_);
+			Module1.aqd(this.bonjourScanner, Marshal.GetFunctionPointerForDelegate(this.handlerResolveReply_).ToPointer(), null);
+			this.handlerDeviceReply_ = new NativeHandlerDeviceReply(this.HandlerDeviceReply);
+			this.refHandleDeviceReply_ = GCHandle.Alloc(this.handlerDeviceReply_);
+			Module1.aqe(this.bonjourScanner, Marshal.GetFunctionPointerForDelegate(this.handlerDeviceReply_).ToPointer(), null);
+		}
+
+        public unsafe void Scan(BonjourService service)
+		{
+			Module1.BonjourScannerScan(this.bonjourScanner, (int)service);
+		}
+
+        public unsafe void Resolve(Device device)
+		{
+			IntPtr name = Marshal.StringToHGlobalAnsi(device.displayName);
+			IntPtr type = Marshal.StringToHGlobalAnsi(device.replyType);
+			IntPtr domain = Marshal.StringToHGlobalAnsi(device.replyDomain);
+			try
+			{
+				Module1.BonjourScannerResolve(this.bonjourScanner, device.interfaceIndex, (sbyte*)name, (sbyte*)type, (sbyte*)domain);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(name);
+				Marshal.FreeHGlobal(type);
+				Marshal.FreeHGlobal(domain);
+			}
+		}
+
+        // Instance handler for the resolve callback
+        private unsafe void HandlerResolveReply(ResolveInfo* pInfo, void* pContext)
+		{
+			if (NativeResolveReply != null)
+			{
+				IPInfo info = new IPInfo();
+                // Field offsets mirror the native ResolveInfo layout: index at 0, then eleven
+                // 28-byte strings from 4.
+                info.interfaceIndex = *(int*)pInfo;
+                info.Name = Text((byte*)pInfo + 4);
+                info.hostname = Text((byte*)pInfo + 32);
+                info.IPAddress = Text((byte*)pInfo + 60);
+                info.MACAddress = Text((byte*)pInfo + 88);
+                info.modelID = Text((byte*)pInfo + 116);
+                info.familyID = Text((byte*)pInfo + 144);
+                info.model = Text((byte*)pInfo + 172);
+                info.family = Text((byte*)pInfo + 200);
+                info.cameraId = Text((byte*)pInfo + 228);
+                info.description = Text((byte*)pInfo + 256);
+                info.category = Text((byte*)pInfo + 284);
+				NativeResolveReply(info);
+			}
+		}
+
+        private static unsafe string Text(byte* nativeString)
+		{
+			return new string(Module1.bdm((NativeStd.NativeString*)nativeString));
+		}
 
 
         /// <summary>
