@@ -116,7 +116,7 @@ namespace LormeFen
                     BonjourString.Assign(&info.ReplyDomain, "local.");
                     info.Added = 1;
                     info.MoreComing = (byte)(i < cameras.Count - 1 ? 1 : 0);
-                    Marshal.GetDelegateForFunctionPointer<DeviceCallbackFn>(p->DeviceCallback)(&info, (void*)p->DeviceContext);
+                    Callback<DeviceCallbackFn>(p->DeviceCallback)(&info, (void*)p->DeviceContext);
                     BonjourString.Free(&info.DisplayName); BonjourString.Free(&info.ReplyType); BonjourString.Free(&info.ReplyDomain);
                 }
             });
@@ -138,7 +138,7 @@ namespace LormeFen
                 // Host name: the stand-in cameras have no DNS names, so their host is their address.
                 string[] values = { c.Name, c.Address, c.Address, c.Mac, c.ModelId, c.FamilyId, c.Model, c.Family, c.Serial, "", "" };
                 for (int i = 0; i < values.Length; i++) BonjourString.Assign(fields + i, values[i]);
-                Marshal.GetDelegateForFunctionPointer<ResolveCallbackFn>(p->ResolveCallback)(&info, (void*)p->ResolveContext);
+                Callback<ResolveCallbackFn>(p->ResolveCallback)(&info, (void*)p->ResolveContext);
                 for (int i = 0; i < values.Length; i++) BonjourString.Free(fields + i);
             });
         }
@@ -147,6 +147,13 @@ namespace LormeFen
         {
             string t;
             return c.Service != null && Advertised.TryGetValue(c.Service, out t) && t == type;
+        }
+
+        /// <summary>The function behind a callback pointer (the runtime may hand back the delegate it came from).</summary>
+        static T Callback<T>(IntPtr function) where T : Delegate
+        {
+            Delegate d = Marshal.GetDelegateForFunctionPointer(function, typeof(T));
+            return d as T ?? (T)Delegate.CreateDelegate(typeof(T), d.Target, d.Method);
         }
 
         /// <summary>Runs the network work on a worker thread and its replies on the asking thread's loop.</summary>
