@@ -38,7 +38,7 @@ namespace LormeFen
 		}
 
         /// <summary>
-        /// Pins both delegates and hands their native entry points to the scanner.
+        /// Holds both delegates by handles, so they live while the scanner has their native entry points.
         /// </summary>
         public unsafe void RegisterHandler()
 		{
