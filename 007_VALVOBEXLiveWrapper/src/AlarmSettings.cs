@@ -105,8 +105,8 @@ namespace VALVOBEX.LiveWrapper
             /// The numeric values cross into native code, so they must not be renumbered.
             /// </summary>
             JPEG = 0,
-            FFF_JPEG = 1,
-            PNG_JPEG = 2,
+            FFFJPEG = 1,
+            PNGJPEG = 2,
             FFF = 3,
             PNG = 4
         }
@@ -134,6 +134,88 @@ namespace VALVOBEX.LiveWrapper
         }
 
         #endregion //constructor
+
+        #region public methods
+
+        public unsafe string GetConfigEmail()
+        {
+            string result = Module1.AlarmSettingsGetConfigEmail(alarmSettings_);
+
+            return result;
+        }
+
+        public unsafe string GetConfigEmailHelo()
+        {
+            string result = Module1.AlarmSettingsGetConfigEmailHelo(alarmSettings_);
+
+            return result;
+        }
+
+        public unsafe string GetConfigEmailSender()
+        {
+            string result = Module1.AlarmSettingsGetConfigEmailSender(alarmSettings_);
+
+            return result;
+        }
+
+        public unsafe string GetConfigFtp()
+        {
+            string result = Module1.AlarmSettingsGetConfigFtp(alarmSettings_);
+
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool GetConfigFtpModePassive()
+        {
+            bool result = Module1.AlarmSettingsGetConfigFtpModePassive(alarmSettings_);
+
+            return result;
+        }
+
+        public unsafe IAlarmSettings.ImageFormat GetConfigImageFormat()
+        {
+            IAlarmSettings.ImageFormat result = (IAlarmSettings.ImageFormat)Module1.AlarmSettingsGetConfigImageFormat(alarmSettings_);
+
+            return result;
+        }
+
+        public unsafe void SetConfigEmail(string address)
+        {
+            Module1.AlarmSettingsSetConfigEmail(alarmSettings_, address);
+        }
+
+        public unsafe void SetConfigEmailHelo(string address)
+        {
+            Module1.AlarmSettingsSetConfigEmailHelo(alarmSettings_, address);
+        }
+
+        public unsafe void SetConfigEmailSender(string address)
+        {
+            Module1.AlarmSettingsSetConfigEmailSender(alarmSettings_, address);
+        }
+
+        public unsafe void SetConfigFtp(string address)
+        {
+            Module1.AlarmSettingsSetConfigFtp(alarmSettings_, address);
+        }
+
+        public unsafe void SetConfigFtpModePassive([MarshalAs(UnmanagedType.U1)] bool passive)
+        {
+            Module1.AlarmSettingsSetConfigFtpModePassive(alarmSettings_, passive);
+        }
+
+        public unsafe void SetConfigImageFormat(IAlarmSettings.ImageFormat format)
+        {
+            Module1.AlarmSettingsSetConfigImageFormat(alarmSettings_, (int)format);
+        }
+
+        public unsafe void Reinitialize()
+        {
+            Module1.AlarmSettingsReinitialize(alarmSettings_);
+        }
+
+        #endregion //public methods
 
         #region protected methods
 

@@ -241,7 +241,7 @@ namespace VALVOBEX.LiveWrapper
             /// interface documents state.
             /// </summary>
             Linear = 0,
-            Histogram = 1,
+            Hist = 1,
         }
 
 
@@ -251,10 +251,10 @@ namespace VALVOBEX.LiveWrapper
         public enum LatchMode
         {
             /// <summary>
-            /// Image latches every image parameter, while Temperature latches temperatures only.
+            /// Image latches every image parameter, while MaxAndMin latches temperatures only.
             /// </summary>
             Image = 0, ///< Latches all image parameters. 
-            Temperature = 1, ///< Latches temperatures only. 
+            MaxAndMin = 1, ///< Latches temperatures only. 
         }
 
         /// <summary>
@@ -276,13 +276,13 @@ namespace VALVOBEX.LiveWrapper
         public enum ZoomFactor
         {
             /// <summary>
-            /// The enum value is an index, not the factor: Zoom_8X is 3 and gives an eight-times
+            /// The enum value is an index, not the factor: EightX is 3 and gives an eight-times
             /// zoom.
             /// </summary>
-            Zoom_1X = 0,
-            Zoom_2X = 1,
-            Zoom_4X = 2,
-            Zoom_8X = 3
+            OneX = 0,
+            TwoX = 1,
+            FourX = 2,
+            EightX = 3
         }
 
 
@@ -310,6 +310,207 @@ namespace VALVOBEX.LiveWrapper
         }
 
         #endregion //constructor
+
+        #region public methods
+
+        public unsafe void Nuc()
+        {
+            Module1.CameraControlNuc(cameraControl_);
+        }
+
+        public unsafe void AutoAdjust()
+        {
+            Module1.CameraControlAutoAdjust(cameraControl_);
+        }
+
+        public unsafe void SetAdjustMode(ICameraControl.AdjustMode mode)
+        {
+            Module1.CameraControlSetAdjustMode(cameraControl_, (int)mode);
+        }
+
+        public unsafe ICameraControl.AdjustMode GetAdjustMode()
+        {
+            ICameraControl.AdjustMode result = (ICameraControl.AdjustMode)Module1.CameraControlGetAdjustMode(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetColorDistrMode(ICameraControl.ColorDistrMode mode)
+        {
+            Module1.CameraControlSetColorDistrMode(cameraControl_, (int)mode);
+        }
+
+        public unsafe ICameraControl.ColorDistrMode GetColorDistrMode()
+        {
+            ICameraControl.ColorDistrMode result = (ICameraControl.ColorDistrMode)Module1.CameraControlGetColorDistrMode(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetScaleLimitLow(double low)
+        {
+            Module1.CameraControlSetScaleLimitLow(cameraControl_, low);
+        }
+
+        public unsafe double GetScaleLimitLow()
+        {
+            double result = Module1.CameraControlGetScaleLimitLow(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetScaleLimitUpper(double upper)
+        {
+            Module1.CameraControlSetScaleLimitUpper(cameraControl_, upper);
+        }
+
+        public unsafe double GetScaleLimitUpper()
+        {
+            double result = Module1.CameraControlGetScaleLimitUpper(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetLevel(double level)
+        {
+            Module1.CameraControlSetLevel(cameraControl_, level);
+        }
+
+        public unsafe double GetLevel()
+        {
+            double result = Module1.CameraControlGetLevel(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetSpan(double span)
+        {
+            Module1.CameraControlSetSpan(cameraControl_, span);
+        }
+
+        public unsafe double GetSpan()
+        {
+            double result = Module1.CameraControlGetSpan(cameraControl_);
+
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool GetReadLevelAndSpanAtReboot()
+        {
+            bool result = Module1.CameraControlGetReadLevelAndSpanAtReboot(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetReadLevelAndSpanAtReboot([MarshalAs(UnmanagedType.U1)] bool bActive)
+        {
+            Module1.CameraControlSetReadLevelAndSpanAtReboot(cameraControl_, bActive);
+        }
+
+        public unsafe void SetLatchMode(ICameraControl.LatchMode mode)
+        {
+            Module1.CameraControlSetLatchMode(cameraControl_, (int)mode);
+        }
+
+        public unsafe ICameraControl.LatchMode GetLatchMode()
+        {
+            ICameraControl.LatchMode result = (ICameraControl.LatchMode)Module1.CameraControlGetLatchMode(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void Focus(ICameraControl.FocusMovement focusMovement)
+        {
+            Module1.CameraControlFocus(cameraControl_, (int)focusMovement);
+        }
+
+        public unsafe void AutoFocus()
+        {
+            Module1.CameraControlAutoFocus(cameraControl_);
+        }
+
+        public unsafe void SetDigitalZoomFactor(ICameraControl.ZoomFactor factor)
+        {
+            Module1.CameraControlSetDigitalZoomFactor(cameraControl_, (int)factor);
+        }
+
+        public unsafe ICameraControl.ZoomFactor GetDigitalZoomFactor()
+        {
+            ICameraControl.ZoomFactor result = (ICameraControl.ZoomFactor)Module1.CameraControlGetDigitalZoomFactor(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe String GetSupportedPalettes()
+        {
+            String result = Module1.CameraControlGetSupportedPalettes(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetPalette(int index)
+        {
+            Module1.CameraControlSetPalette(cameraControl_, index);
+        }
+
+        public unsafe int GetPalette()
+        {
+            int result = Module1.CameraControlGetPalette(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetPaletteReversed([MarshalAs(UnmanagedType.U1)] bool reversed)
+        {
+            Module1.CameraControlSetPaletteReversed(cameraControl_, reversed);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool GetPaletteReversed()
+        {
+            bool result = Module1.CameraControlGetPaletteReversed(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe String GetTemperatureRanges()
+        {
+            String result = Module1.CameraControlGetTemperatureRanges(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetTemperatureRange(int index)
+        {
+            Module1.CameraControlSetTemperatureRange(cameraControl_, index);
+        }
+
+        public unsafe int GetTemperatureRange()
+        {
+            int result = Module1.CameraControlGetTemperatureRange(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SaveImage()
+        {
+            Module1.CameraControlSaveImage(cameraControl_);
+        }
+
+        public unsafe String GetLabel()
+        {
+            String result = Module1.CameraControlGetLabel(cameraControl_);
+
+            return result;
+        }
+
+        public unsafe void SetLabel(String label)
+        {
+            Module1.CameraControlSetLabel(cameraControl_, label);
+        }
+
+        #endregion //public methods
 
         #region protected methods
 

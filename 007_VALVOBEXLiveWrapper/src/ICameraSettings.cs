@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace VALVOBEX.LiveWrapper
 {
-	public interface ICameraSettings
+	public partial interface ICameraSettings
 	{
 		/// <summary>
 		/// Enum values start at 0 in declaration order. Reordering or inserting a member changes
@@ -86,14 +86,14 @@ namespace VALVOBEX.LiveWrapper
 
 		public enum TempUnit
 		{
-			Celsius,
-			Fahrenheit
+			CELSIUS,
+			FAHRENHEIT
 		};
 
 		public enum DistanceUnit
 		{
-			Meter,
-			Feet
+			METER,
+			FEET
 		};
 
 		string GetTimeFormats();
@@ -118,8 +118,8 @@ namespace VALVOBEX.LiveWrapper
 
 		public enum VideoOutput
 		{
-			Pal,
-			Ntsc
+			PAL,
+			NTSC
 		};
 
 		void SetVideoOutput(VideoOutput output);

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace VALVOBEX.LiveWrapper
 {
-	public interface IIPSettings
+	public partial interface IIPSettings
 	{ 
 		[return: MarshalAs(UnmanagedType.U1)]  bool Set(IPInfo ipInfo);
 

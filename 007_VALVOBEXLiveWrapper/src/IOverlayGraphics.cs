@@ -5,7 +5,7 @@ namespace VALVOBEX.LiveWrapper
 	/// <summary>
 	/// Each overlay item has a bool setter and a matching getter. Both are marshaled as one byte.
 	/// </summary>
-	public interface IOverlayGraphics
+	public partial interface IOverlayGraphics
 	{
 
 		/// <summary>

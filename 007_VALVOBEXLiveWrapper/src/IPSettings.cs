@@ -11,7 +11,7 @@ namespace VALVOBEX.LiveWrapper
     /// <summary>
     /// Interface for camera IPSettings.
     /// </summary>
-    public interface IIPSettings
+    public partial interface IIPSettings
     {
         #region methods
 
@@ -69,6 +69,58 @@ namespace VALVOBEX.LiveWrapper
         }
 
         #endregion //constructor
+
+        #region public methods
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Set(IPInfo ipInfo)
+        {
+            bool result = Module1.IPSettingsSet(ipSettings_, ipInfo);
+
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Get(IPInfo ipInfo)
+        {
+            bool result = Module1.IPSettingsGet(ipSettings_, ipInfo);
+
+            return result;
+        }
+
+        public unsafe ulong GetNetworkMode()
+        {
+            ulong result = Module1.IPSettingsGetNetworkMode(ipSettings_);
+
+            return result;
+        }
+
+        public unsafe void SetDhcpMode()
+        {
+            Module1.IPSettingsSetDhcpMode(ipSettings_);
+        }
+
+        public unsafe void SetStaticMode()
+        {
+            Module1.IPSettingsSetStaticMode(ipSettings_);
+        }
+
+        public unsafe void SetApipaMode()
+        {
+            Module1.IPSettingsSetApipaMode(ipSettings_);
+        }
+
+        public unsafe void SetDefaultMode()
+        {
+            Module1.IPSettingsSetDefaultMode(ipSettings_);
+        }
+
+        public unsafe void DisableOnEthernet()
+        {
+            Module1.IPSettingsDisableOnEthernet(ipSettings_);
+        }
+
+        #endregion //public methods
 
         #region protected methods
 

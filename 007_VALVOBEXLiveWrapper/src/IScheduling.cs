@@ -2,24 +2,18 @@ using System.Runtime.InteropServices;
 
 namespace VALVOBEX.LiveWrapper
 {
-	 public interface IScheduling
+	 public partial interface IScheduling
 	 {
 
-		/// <summary>
-		/// Sunday comes first, so the values 0 to 6 follow the same order as System.DayOfWeek.
-		/// </summary>
-		public enum WeekDay
-     	{ Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday };
-
 	    public enum MeasurementFunctionType 
-        { Spot, Mbox };
+        { MEASUREMENT_FUNCTION_SPOT, MEASUREMENT_FUNCTION_MBOX };
 
 	    /// <summary>
-	    /// These members are ordered differently from ICameraSettings.ImageFormat. Here JPEG = 0
-	    /// and FFF = 3, so the two enums must not be cast into each other.
+	    /// These members are ordered differently from ICameraSettings.ImageFormat. Here IMAGE_FORMAT_JPEG = 0
+	    /// and IMAGE_FORMAT_FFF = 3, so the two enums must not be cast into each other.
 	    /// </summary>
 	    public enum ImageFormat 
-        { JPEG, FFF_JPEG, PNG_JPEG, FFF, PNG };
+        { IMAGE_FORMAT_JPEG, IMAGE_FORMAT_FFF_JPEG, IMAGE_FORMAT_PNG_JPEG, IMAGE_FORMAT_FFF, IMAGE_FORMAT_PNG };
 
 		void Activate([MarshalAs(UnmanagedType.U1)]bool active);
 
