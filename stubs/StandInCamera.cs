@@ -141,5 +141,108 @@ namespace Stubs
                 default: return Color.FromArgb(v, v, v); // grey
             }
         }
+
+        /// <summary>Frame rates the camera offers (space separated), and how many measurement objects of each kind and alarms it has.</summary>
+        public const string FrameRates = "30 15 7.5";
+        public const int Slots = 5;
+        /// <summary>Isotherm types (in the order of their numbers) and colours the camera offers, space separated.</summary>
+        public const string IsothermTypes = "Below Above Interval";
+        public const string IsothermColors = "Red Green Blue Yellow Cyan Magenta";
+
+        /// <summary>Where a spot ("Spots") or box ("Boxes") lies: its position and size as written, or spread over the image.</summary>
+        public Rectangle Area(string kind, int id)
+        {
+            string key = kind + "." + id + ".";
+            int x = Get(key + "X", Width * id / (Slots + 1)), y = Get(key + "Y", Height / 2);
+            return kind == "Spots" ? new Rectangle(x, y, 1, 1) : new Rectangle(x, y, Get(key + "Width", 40), Get(key + "Height", 40));
+        }
+
+        /// <summary>
+        /// The result of a measurement function, numbered as the camera numbers them (kind: 0 spot, 1 box,
+        /// 4 reference temperature, 5 diff; result: 0 value, 1 max, 2 min, 3 average, 4 standard
+        /// deviation, 5 median, 6 isotherm coverage in percent). A diff is its first operand minus its second.
+        /// </summary>
+        public double MeasureFunction(int function, int id, int result)
+        {
+            if (function == 4) return Get("RefTemps." + id + ".Value", 293.15);
+            if (function == 5)
+            {
+                string key = "Diffs." + id + ".";
+                return MeasureFunction(Get(key + "FunctionType.0", 0), Get(key + "FunctionId.0", 1), Get(key + "ResultType.0", 0))
+                    - MeasureFunction(Get(key + "FunctionType.1", 0), Get(key + "FunctionId.1", 2), Get(key + "ResultType.1", 0));
+            }
+            if (function > 1) throw new ArgumentException("The camera has no measurement function of kind " + function);
+            Rectangle r = Rectangle.Intersect(Area(function == 0 ? "Spots" : "Boxes", id), new Rectangle(0, 0, Width, Height));
+            double min, max, average;
+            Measure(r.X, r.Y, r.Width, r.Height, out min, out max, out average);
+            if (result == 1) return max;
+            if (result == 2) return min;
+            if (result < 4) return average;
+            var t = new List<double>();
+            for (int j = r.Top; j < r.Bottom; j++)
+                for (int i = r.Left; i < r.Right; i++) t.Add(Temperature(i, j));
+            t.Sort();
+            if (result == 4) return Math.Sqrt(t.Sum(v => (v - average) * (v - average)) / t.Count);
+            if (result == 5) return t[t.Count / 2];
+            return 100.0 * t.Count(InIsotherm) / t.Count;
+        }
+
+        /// <summary>Whether a temperature lies in the range of the first active isotherm (type 0 below, 1 above the upper limit, 2 between the limits).</summary>
+        bool InIsotherm(double t)
+        {
+            for (int id = 1; id <= Slots; id++)
+            {
+                string key = "Isotherms." + id + ".";
+                if (!Get(key + "Active", false)) continue;
+                int type = Get(key + "Type", 1);
+                double low = Get(key + "LimitLow", 300.0), upper = Get(key + "LimitUpper", 310.0);
+                return type == 0 ? t < upper : type == 1 ? t > upper : t >= low && t <= upper;
+            }
+            return false;
+        }
+
+        Action<string> alarmListeners_;
+        System.Threading.Timer alarmTimer_;
+
+        /// <summary>Adds (or removes) a client told of alarms; while any listens, the camera checks its alarms twice a second.</summary>
+        public void Listen(Action<string> listener, bool listen)
+        {
+            lock (values_)
+            {
+                alarmListeners_ = listen ? alarmListeners_ + listener : alarmListeners_ - listener;
+                if (alarmListeners_ != null && alarmTimer_ == null) alarmTimer_ = new System.Threading.Timer(o => CheckAlarms(), null, 0, 500);
+                if (alarmListeners_ == null && alarmTimer_ != null) { alarmTimer_.Dispose(); alarmTimer_ = null; }
+            }
+        }
+
+        /// <summary>
+        /// Checks every active measurement alarm: when its value passes the threshold (above, below, or
+        /// within the hysteresis for a match), and again when it clears (back past the hysteresis), the
+        /// listeners get the alarm message "&lt;alarm&gt;&lt;id&gt;n&lt;/id&gt;&lt;trigged&gt;true|false&lt;/trigged&gt;&lt;/alarm&gt;".
+        /// </summary>
+        public void CheckAlarms()
+        {
+            lock (this)
+            {
+                for (int id = 1; id <= Slots; id++)
+                {
+                    string key = "Alarms." + id + ".";
+                    if (!Get(key + "Active", false) || Get(key + "MonitoringType", 0) != 0) continue;
+                    double value;
+                    try { value = MeasureFunction(Get(key + "MeasurementFunctionType", 0), Get(key + "MeasurementFunctionId", 1), Get(key + "MeasurementResultType", 0)); }
+                    catch (ArgumentException) { continue; }
+                    double threshold = Get(key + "MeasurementThresholdTemperature", 0.0), hysteresis = Get(key + "Hysteresis", 0.0);
+                    bool trigged = Get(key + "Trigged", false);
+                    int type = Get(key + "AlarmType", 1);
+                    bool now = type == 1 ? value > threshold - (trigged ? hysteresis : 0)
+                        : type == 0 ? value < threshold + (trigged ? hysteresis : 0)
+                        : Math.Abs(value - threshold) <= hysteresis;
+                    if (now == trigged) continue;
+                    Set(key + "Trigged", now);
+                    Action<string> listeners = alarmListeners_;
+                    if (listeners != null) listeners(string.Format("<alarm><id>{0}</id><trigged>{1}</trigged></alarm>", id, now ? "true" : "false"));
+                }
+            }
+        }
     }
 }

@@ -21,6 +21,28 @@ namespace VALVOBEX.LiveWrapper
         }
         #endregion //constructor
 
+        #region public methods
+
+        public unsafe void Set(int columns, int rows, byte[] grid)
+        {
+            Module1.GridSet(grid_, columns, rows, grid);
+        }
+
+        public unsafe byte[] Get(ref int columns, ref int rows)
+        {
+            byte[] result = Module1.GridGet(grid_, ref columns, ref rows);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsValid()
+        {
+            bool result = Module1.GridIsValid(grid_);
+            return result;
+        }
+
+        #endregion //public methods
+
         #region protected methods
 
         /// <summary>

@@ -15,7 +15,8 @@ namespace VALVOBEX.LiveWrapper
 		public enum FindingMode
 		{
 			FindSingleShot,
-			FindContinuously
+			FindContinuously,
+			BROADCAST = FindSingleShot
 		};
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -11,7 +12,127 @@ namespace VALVOBEX.LiveWrapper
     /// </summary>
     public class LiveCamera : IDisposable
     {
+        #region constructor
+
+        /// <summary>
+        /// Constructor: creates the native camera for the identity's address and its commander.
+        /// </summary>
+        /// <param name="id"> The camera to connect to </param>
+        public unsafe LiveCamera(Identity id)
+        {
+            _id = id;
+            camera_ = Module1.CreateLiveCamera(id.ExtInfo.IpInfo.IPAddress);
+            SWPlatform.Live.Commander* commander = Module1.LiveCameraGetCommander(camera_);
+            commander_ = new Commander(commander);
+        }
+        #endregion //constructor
+
         #region public methods
+
+        /// <summary>
+        /// Connects to the camera.
+        /// </summary>
+        public unsafe void Connect()
+        {
+            Module1.LiveCameraConnect(camera_);
+        }
+
+        /// <summary>
+        /// Disconnects from the camera.
+        /// </summary>
+        public unsafe void Disconnect()
+        {
+            Module1.LiveCameraDisconnect(camera_);
+        }
+
+        /// <summary>
+        /// Retrieves the frame rates the camera supports.
+        /// </summary>
+        /// <returns> String formatted as "rate0 rate1 ..." </returns>
+        public unsafe String GetSupportedFrameRates()
+        {
+            String result = Module1.LiveCameraGetSupportedFrameRates(camera_);
+            return result;
+        }
+
+        /// <summary>
+        /// Sets the frame rate.
+        /// </summary>
+        /// <param name="index"> Index in the frame rates string </param>
+        public unsafe void SetFrameRate(int index)
+        {
+            Module1.LiveCameraSetFrameRate(camera_, index);
+        }
+
+        /// <summary>
+        /// Gets the frame rate.
+        /// </summary>
+        /// <returns> Index in the frame rates string </returns>
+        public unsafe int GetFrameRate()
+        {
+            int result = Module1.LiveCameraGetFrameRate(camera_);
+            return result;
+        }
+
+        /// <summary>
+        /// Starts grabbing frames into a window.
+        /// </summary>
+        /// <param name="hwnd"> Window handle </param>
+        public unsafe void StartGrabbing(int hwnd)
+        {
+            Module1.LiveCameraStartGrabbing(camera_, hwnd);
+        }
+
+        /// <summary>
+        /// Adapts the display to a resized window.
+        /// </summary>
+        public unsafe void Resize()
+        {
+            Module1.LiveCameraResize(camera_);
+        }
+
+        /// <summary>
+        /// Repaints the display window.
+        /// </summary>
+        public unsafe void Repaint()
+        {
+            Module1.LiveCameraRepaint(camera_);
+        }
+
+        /// <summary>
+        /// Sets the window the frames are drawn into.
+        /// </summary>
+        /// <param name="hwnd"> Window handle </param>
+        public unsafe void SetDisplayWindow(int hwnd)
+        {
+            Module1.LiveCameraSetDisplayWindow(camera_, hwnd);
+        }
+
+        /// <summary>
+        /// Freezes the image.
+        /// </summary>
+        public unsafe void Freeze()
+        {
+            Module1.LiveCameraFreeze(camera_);
+        }
+
+        /// <summary>
+        /// Continues a frozen image.
+        /// </summary>
+        public unsafe void Continue()
+        {
+            Module1.LiveCameraContinue(camera_);
+        }
+
+        /// <summary>
+        /// Grabs the current frame.
+        /// </summary>
+        /// <returns> The frame as a bitmap </returns>
+        public unsafe Bitmap Grab()
+        {
+            Bitmap result = Module1.LiveCameraGrab(camera_);
+            return result;
+        }
 
         ///
         ///<summary>

@@ -1,7 +1,7 @@
 using System;
 using SWPlatform.Live;
 
-internal unsafe class Module1
+internal unsafe partial class Module1
 {
     /// <summary>
     /// Maps a wrapper result kind to the native value, one to one over seven kinds; a value outside

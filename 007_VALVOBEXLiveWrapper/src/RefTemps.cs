@@ -22,6 +22,50 @@ namespace VALVOBEX.LiveWrapper
         #endregion //constructor
 
 
+        #region public methods
+
+        public unsafe int Count()
+        {
+            int result = Module1.RefTempCount(refTemp_);
+            return result;
+        }
+
+        public unsafe void Activate(int index, bool active)
+        {
+            Module1.RefTempActivate(refTemp_, index, active);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsActive(int index)
+        {
+            bool result = Module1.RefTempIsActive(refTemp_, index);
+            return result;
+        }
+
+        public unsafe String GetLabel(int index)
+        {
+            String result = Module1.RefTempGetLabel(refTemp_, index);
+            return result;
+        }
+
+        public unsafe void SetLabel(int index, String label)
+        {
+            Module1.RefTempSetLabel(refTemp_, index, label);
+        }
+
+        public unsafe double GetValue(int index)
+        {
+            double result = Module1.RefTempGetValue(refTemp_, index);
+            return result;
+        }
+
+        public unsafe void SetValue(int index, double value)
+        {
+            Module1.RefTempSetValue(refTemp_, index, value);
+        }
+
+        #endregion //public methods
+
         #region protected methods
 
         /// <summary>

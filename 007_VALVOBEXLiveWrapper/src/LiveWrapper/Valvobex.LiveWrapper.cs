@@ -284,7 +284,68 @@ namespace VALVOBEX.LiveWrapper
         unsafe private SWPlatform.Live.Finder* finder_;         ///< pointer to mapping of native object
         #endregion data members
 
+        #region constructor
+
+        /// <summary>
+        /// Constructor: a native finder for the service, e.g. "_valvobex-ircam._tcp".
+        /// </summary>
+        public unsafe BonjourFinder(String service)
+        {
+            finder_ = Module1.CreateFinder(service);
+        }
+
+        #endregion //constructor
+
         #region public methods
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool StartFinding(IFinder.FindingMode mode, int timeout)
+        {
+            bool result = Module1.FinderStartFinding(finder_, (int)mode, timeout);
+            return result;
+        }
+
+        /// <summary>
+        /// Fills the identity with the next camera found; false when there is none left.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool GetOne(Identity id)
+        {
+            bool result = Module1.FinderGetOne(finder_, id);
+            return result;
+        }
+
+        public virtual unsafe void StopFinding()
+        {
+            Module1.FinderStopFinding(finder_);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool IsFinding()
+        {
+            bool result = Module1.FinderIsFinding(finder_);
+            return result;
+        }
+
+        /// <summary>
+        /// Identity of an S camera at an address, without finding.
+        /// </summary>
+        public virtual unsafe Identity CreateSCameraIdentity(String ip)
+        {
+            Identity result = new Identity();
+            Module1.FinderCreateCameraIdentity(finder_, ip, "S", result);
+            return result;
+        }
+
+        /// <summary>
+        /// Identity of an R camera at an address, without finding.
+        /// </summary>
+        public virtual unsafe Identity CreateRCameraIdentity(String ip)
+        {
+            Identity result = new Identity();
+            Module1.FinderCreateCameraIdentity(finder_, ip, "R", result);
+            return result;
+        }
 
         /// <summary>
         /// Marshalled as a one-byte bool so native callers see a single byte rather than a
@@ -301,6 +362,16 @@ namespace VALVOBEX.LiveWrapper
         #endregion // public methods
 
         #region protected methods
+
+        private unsafe void DoDispose()
+        {
+            SWPlatform.Live.Finder* finder = finder_;
+
+            if (finder != null)
+            {
+                Module1.DeleteFinder(finder);
+            }
+        }
 
         ///
         /// <summary>
