@@ -164,8 +164,17 @@ internal unsafe partial class Module1
     internal static void CameraSettingsSetPolarity(CameraSettings* p, bool polarity) => SettingSet(p, "CameraSettings.Polarity", polarity);
     internal static int CameraSettingsGetDigin(CameraSettings* p, int port) => SettingGet(p, "CameraSettings.Digin." + port, 0);
     internal static void CameraSettingsSetDigin(CameraSettings* p, int port, int setting) => SettingSet(p, "CameraSettings.Digin." + port, setting);
-    internal static void CameraSettingsTrigSetRef(CameraSettings* p) => SettingSet(p, "CameraSettings.RefSet", true);
-    internal static void CameraSettingsTrigResetRef(CameraSettings* p) => SettingSet(p, "CameraSettings.RefSet", false);
+    /// <summary>
+    /// Takes the reference: reference temperature RefTempId becomes the result (FuncResType) of
+    /// measurement function FuncId of FuncType (box or spot); reset puts it back to 20 °C.
+    /// </summary>
+    internal static void CameraSettingsTrigSetRef(CameraSettings* p)
+    {
+        int[] results = { 0, 2, 1, 3, 4 };
+        double value = SettingsCamera(p).MeasureFunction(CameraSettingsGetFuncType(p) == 0 ? 1 : 0, CameraSettingsGetFuncId(p), results[CameraSettingsGetFuncResType(p)]);
+        SettingSet(p, "RefTemps." + CameraSettingsGetRefTempId(p) + ".Value", value);
+    }
+    internal static void CameraSettingsTrigResetRef(CameraSettings* p) => SettingSet(p, "RefTemps." + CameraSettingsGetRefTempId(p) + ".Value", 293.15);
     internal static int CameraSettingsGetRefTempId(CameraSettings* p) => SettingGet(p, "CameraSettings.RefTempId", 1);
     internal static void CameraSettingsSetRefTempId(CameraSettings* p, int id) => SettingSet(p, "CameraSettings.RefTempId", id);
     internal static int CameraSettingsGetFuncType(CameraSettings* p) => SettingGet(p, "CameraSettings.FuncType", 0);
@@ -174,8 +183,30 @@ internal unsafe partial class Module1
     internal static void CameraSettingsSetFuncResType(CameraSettings* p, int type) => SettingSet(p, "CameraSettings.FuncResType", type);
     internal static int CameraSettingsGetFuncId(CameraSettings* p) => SettingGet(p, "CameraSettings.FuncId", 1);
     internal static void CameraSettingsSetFuncId(CameraSettings* p, int id) => SettingSet(p, "CameraSettings.FuncId", id);
+    /// <summary>
+    /// The screening set-up: box 1 (its maximum) is the reference function of reference
+    /// temperature 1; diff 1 is box 1's maximum less that reference; alarm 1 goes off when diff 1
+    /// is above 2 K; isotherm 1 marks what lies above the reference plus 2 K; iso indication on.
+    /// </summary>
     internal static void CameraSettingsSetDefaultSarsConfig(CameraSettings* p)
     {
+        StandInCamera camera = SettingsCamera(p);
+        CameraSettingsSetFuncType(p, 0);
+        CameraSettingsSetFuncId(p, 1);
+        CameraSettingsSetFuncResType(p, 2);
+        CameraSettingsSetRefTempId(p, 1);
+        camera.Set("Boxes.1.Active", true);
+        camera.Set("RefTemps.1.Active", true);
+        camera.Set("Diffs.1.Active", true);
+        camera.Set("Diffs.1.FunctionType.0", 1); camera.Set("Diffs.1.FunctionId.0", 1); camera.Set("Diffs.1.ResultType.0", 1);
+        camera.Set("Diffs.1.FunctionType.1", 4); camera.Set("Diffs.1.FunctionId.1", 1); camera.Set("Diffs.1.ResultType.1", 0);
+        camera.Set("Alarms.1.MonitoringType", 0); camera.Set("Alarms.1.AlarmType", 1);
+        camera.Set("Alarms.1.MeasurementFunctionType", 5); camera.Set("Alarms.1.MeasurementFunctionId", 1); camera.Set("Alarms.1.MeasurementResultType", 1);
+        camera.Set("Alarms.1.MeasurementThresholdTemperature", 2.0);
+        camera.Set("Alarms.1.Active", true);
+        camera.Set("Isotherms.1.Type", 1);
+        camera.Set("Isotherms.1.LimitUpper", camera.MeasureFunction(4, 1, 0) + 2.0);
+        camera.Set("Isotherms.1.Active", true);
         SettingSet(p, "CameraSettings.IsoIndication", true);
     }
     internal static string CameraSettingsGetConfkitVersion(CameraSettings* p) => SettingsCamera(p).ConfKit;
