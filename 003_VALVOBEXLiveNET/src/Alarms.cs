@@ -24,6 +24,7 @@ namespace VALVOBEX.LiveNET
             DigitalInput = 1,
             TemperatureSensor = 2,
             DigInput = DigitalInput, Measurement = MeasurementFunction // names 005 uses
+            , MonitoringTypeMeasurementFunction = MeasurementFunction, MonitoringTypeDigitalInput = DigitalInput, MonitoringTypeTmpScene = TemperatureSensor // names 002 uses
         }
 
         public enum AlarmType
@@ -41,7 +42,8 @@ namespace VALVOBEX.LiveNET
             AverageT = 3,
             StdDevT = 4,
             MedianT = 5,
-            IsoCoverageT = 6
+            IsoCoverageT = 6,
+            Value = ValueT, Max = MaxT, Min = MinT, Average = AverageT, Std = StdDevT, Median = MedianT, ISO_Coverage = IsoCoverageT, MeasurementResultTypeTemperature = ValueT, MeasurementResultTypeDistance = IsoCoverageT, MaxTemperature = MaxT // names 002 uses
         }
 
         public enum MeasurementFunctionType
@@ -52,7 +54,8 @@ namespace VALVOBEX.LiveNET
             Line = 3,
             RefTemp = 4,
             Diff = 5,
-            Script = 6
+            Script = 6,
+            MeasurementFunctionTypeSpot = Spot, MeasurementFunctionTypeBox = Box, MeasurementFunctionTypeDiff = Diff, MeasurementFunctionTypeRefTemp = RefTemp, DeltaTemperature = 7, CameraTemperatureRange = 8, Threshold = DeltaTemperature // names 002 uses
         }
 
         private readonly VALVOBEX.LiveWrapper.Alarms _alarms;

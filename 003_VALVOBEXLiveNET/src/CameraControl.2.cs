@@ -20,7 +20,8 @@ namespace VALVOBEX.LiveNET
    {
       NORMAL = 0,
       LOW,
-      POOR
+      POOR,
+      HIGH = POOR, HighComp = POOR, NormalComp = NORMAL, LowComp = LOW // names 002 uses
    }
 
    public enum DiginSetting

@@ -22,7 +22,8 @@ namespace VALVOBEX.LiveNET
          AverageT,
          StdDevT,
          MedianT,
-         IsoCoverageT
+         IsoCoverageT,
+         Value = ValueT, Max = MaxT, Min = MinT, Average = AverageT, Std = StdDevT, Median = MedianT, ISO_Coverage = IsoCoverageT, Spot = ValueT, MinTemperature = MinT, MaxTemperature = MaxT // names 002 uses
       }
 
       public enum MeasurementFunctionType
@@ -33,7 +34,8 @@ namespace VALVOBEX.LiveNET
          Line,
          RefTemp,
          Diff,
-         Script
+         Script,
+         DeltaTemperature, CameraTemperatureRange // names 002 uses (screening)
       }
 
       /// <summary>

@@ -3,7 +3,8 @@ namespace VALVOBEX.LiveNET
     public enum MeasurementFunctionType
     {
         Spot,
-        Mbox
+        Mbox,
+        Area = Mbox // name 002 uses
     };
     public enum WeekDay
     {
@@ -39,7 +40,8 @@ namespace VALVOBEX.LiveNET
     public enum VideoFormat
     {
         MPEG4,
-        SIGNAL
+        SIGNAL,
+        Progressive = MPEG4 // name 002 uses
     }
 
     /// <summary>
@@ -52,13 +54,15 @@ namespace VALVOBEX.LiveNET
         FFF_JPEG = 1,
         PNG_JPEG = 2,
         FFF = 3,
-        PNG = 4
+        PNG = 4,
+        FFFJpeg = FFF_JPEG, PngJpeg = PNG_JPEG, PngImage = PNG, JpegImage = JPEG // names 002 uses
     }
     public enum ZoomFactor
     {
         Zoom_1X,
         Zoom_2X,
         Zoom_4X,
-        Zoom_8X
+        Zoom_8X,
+        Off = Zoom_1X // name 002 uses
     };
 }

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 
 using log4net;
 using VALVOBEX.LiveNET;
-using VALVOBEX.LiveNET.Alarms;
+using static VALVOBEX.LiveNET.Alarms;
+using MeasurementFunctionType = VALVOBEX.LiveNET.Alarms.MeasurementFunctionType;
 using VALVOBEX.NorbeRix.Common.Camera;
 using VALVOBEX.NorbeRix.Common.Utils;
 using VALVOBEX.NorbeRix.Monitor.Utils;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using VALVOBEX.NorbeRix.Common.Camera;
-using VALVOBEX.NorbeRix.Common.Controls;
 using VALVOBEX.NorbeRix.Common.Utils;
 using VALVOBEX.NorbeRix.Monitor.Languages;
 using VALVOBEX.LiveNET;

@@ -16,7 +16,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using log4net;
 using Alarm = VALVOBEX.LiveNET.Alarm;
-using CameraControl = VALVOBEX.NorbeRix.Monitor.Controls.CameraControl;
+using CameraControl = VALVOBEX.NorbeRix.Monitor.CameraControl;
 using VALVOBEX.NorbeRix.Monitor.Properties;
 
 
@@ -284,7 +284,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 
             if (res == DialogResult.OK)
             {
-                image.Save(fileName, ImageFormat.Jpeg);
+                image.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
             image.Dispose();
         }

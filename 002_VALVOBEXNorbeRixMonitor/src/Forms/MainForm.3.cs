@@ -6,18 +6,14 @@ using System.Windows.Forms;
 using VALVOBEX.NorbeRix.Monitor;
 using VALVOBEX.NorbeRix.Monitor.Languages;
 using VALVOBEX.NorbeRix.Monitor.Utils;
-using VALVOBEX.NorbeRix.Monitor.Utils.ExcelReport;
 using System.Data;
 using System.Drawing.Imaging;
 using System.Reflection;
 using log4net;
 using VALVOBEX.NorbeRix.Common.Camera;
-using VALVOBEX.NorbeRix.Monitor.Helpers;
 using VALVOBEX.LiveNET;
 using VALVOBEX.LiveNET.Interfaces;
 using System.Collections.Generic;
-using VALVOBEX.LiveNET.Helpers;
-using VALVOBEX.NorbeRix.Common.Language;
 
 namespace VALVOBEX.NorbeRix.Monitor.Forms
 {

@@ -7,13 +7,13 @@ using System.Windows.Forms;
 using System.Threading;
 
 using VALVOBEX.NorbeRix.Monitor.Languages;
-using VALVOBEX.NorbeRix.Monitor.Types;
 using VALVOBEX.NorbeRix.Monitor.Utils;
 using VALVOBEX.NorbeRix.Common.Camera;
 using VALVOBEX.NorbeRix.Common.Utils;
 using VALVOBEX.LiveNET;
 using VALVOBEX.LiveNET.Interfaces;
-using VALVOBEX.LiveNET.Alarms;
+using static VALVOBEX.LiveNET.Alarms;
+using MeasurementFunctionType = VALVOBEX.LiveNET.Alarms.MeasurementFunctionType;
 
 namespace VALVOBEX.NorbeRix.Monitor.Forms
 {
@@ -755,7 +755,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                     camera.CameraSettings.SetDefaultSarsConfig();
 
                     Box area = GetScreeningBoxArea();
-                    area.AreaMaxMin = Box.AreaMaxMinPosition.OFF;
+                    area.AreaMaxMin = Box.AreaMaxMinPosition.Off;
                     area.Apply();
 
                     camera.Palette = 2;

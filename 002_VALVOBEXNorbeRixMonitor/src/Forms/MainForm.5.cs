@@ -5,12 +5,12 @@ using System.Threading;
 using System.Windows.Forms;
 using VALVOBEX.NorbeRix.Common;
 using VALVOBEX.NorbeRix.Common.Camera;
-using VALVOBEX.NorbeRix.Common.Controls;
 using VALVOBEX.NorbeRix.Common.Utils;
 using VALVOBEX.NorbeRix.Monitor.Languages;
 using VALVOBEX.NorbeRix.Monitor.Utils;
 using VALVOBEX.LiveNET;
-using VALVOBEX.LiveNET.Alarms;
+using static VALVOBEX.LiveNET.Alarms;
+using MeasurementFunctionType = VALVOBEX.LiveNET.Alarms.MeasurementFunctionType;
 
 namespace VALVOBEX.NorbeRix.Monitor.Forms
 {

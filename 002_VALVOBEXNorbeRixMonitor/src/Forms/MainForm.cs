@@ -784,8 +784,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             }
         }
 
-        private delegate void InitPrimaryCameraControlPanelDelegate(bool showPrimaryCamName, bool showControls);
-
         /// <summary>
         /// This can be called from camera event threads. Off the UI thread the call is posted with
         /// BeginInvoke and returns before the panel has changed.

@@ -711,7 +711,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // imageFormatControl1
             // 
             imageFormatControl1.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
-            imageFormatControl1.ImageFormat = VALVOBEX.LiveNET.ImageFormat.Bmp;
+            imageFormatControl1.ImageFormat = VALVOBEX.LiveNET.ImageFormat.JpegImage;
             imageFormatControl1.Location = new System.Drawing.Point(12, 505);
             imageFormatControl1.Margin = new Padding(2);
             imageFormatControl1.Name = "imageFormatControl1";

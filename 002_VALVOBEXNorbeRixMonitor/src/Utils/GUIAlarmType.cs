@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VALVOBEX.LiveNET.Alarms;
+using static VALVOBEX.LiveNET.Alarms;
 
 namespace VALVOBEX.NorbeRix.Monitor.Utils
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using VALVOBEX.LiveNET.Diff;
+using static VALVOBEX.LiveNET.Diff;
 
 namespace VALVOBEX.NorbeRix.Monitor.Utils
 {
