@@ -222,6 +222,7 @@ namespace Stubs
         /// </summary>
         public void CheckAlarms()
         {
+            var messages = new List<string>();
             lock (this)
             {
                 for (int id = 1; id <= Slots; id++)
@@ -239,10 +240,13 @@ namespace Stubs
                         : Math.Abs(value - threshold) <= hysteresis;
                     if (now == trigged) continue;
                     Set(key + "Trigged", now);
-                    Action<string> listeners = alarmListeners_;
-                    if (listeners != null) listeners(string.Format("<alarm><id>{0}</id><trigged>{1}</trigged></alarm>", id, now ? "true" : "false"));
+                    messages.Add(string.Format("<alarm><id>{0}</id><trigged>{1}</trigged></alarm>", id, now ? "true" : "false"));
                 }
             }
+            // Told outside the lock: a listener may call back into the camera.
+            Action<string> listeners = alarmListeners_;
+            if (listeners != null)
+                foreach (string message in messages) listeners(message);
         }
     }
 }
