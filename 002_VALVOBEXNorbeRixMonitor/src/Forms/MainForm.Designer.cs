@@ -1081,7 +1081,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 			// 
 			// imageListLog
 			// 
-			this.imageListLog.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListLog.ImageStream")));
+			foreach (string key in new string[] { "error", "Warning", "Info", "bell", "belloff", "User", "up", "down", "lock", "unlock" })
+				this.imageListLog.Images.Add((System.Drawing.Image)(resources.GetObject("imageListLog." + key)));
 			this.imageListLog.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageListLog.Images.SetKeyName(0, "error.png");
 			this.imageListLog.Images.SetKeyName(1, "Warning.png");
@@ -1096,7 +1097,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 			// 
 			// imageListSymbols
 			// 
-			this.imageListSymbols.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListSymbols.ImageStream")));
+			foreach (string key in new string[] { "active", "inactive" })
+				this.imageListSymbols.Images.Add((System.Drawing.Image)(resources.GetObject("imageListSymbols." + key)));
 			this.imageListSymbols.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageListSymbols.Images.SetKeyName(0, "active.png");
 			this.imageListSymbols.Images.SetKeyName(1, "inactive.png");
