@@ -210,7 +210,7 @@ namespace Stubs
             lock (values_)
             {
                 alarmListeners_ = listen ? alarmListeners_ + listener : alarmListeners_ - listener;
-                if (alarmListeners_ != null && alarmTimer_ == null) alarmTimer_ = new System.Threading.Timer(o => CheckAlarms(), null, 0, 500);
+                if (alarmListeners_ != null && alarmTimer_ == null) alarmTimer_ = new System.Threading.Timer(o => CheckAlarms(), null, 500, 500);
                 if (alarmListeners_ == null && alarmTimer_ != null) { alarmTimer_.Dispose(); alarmTimer_ = null; }
             }
         }
