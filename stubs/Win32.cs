@@ -69,8 +69,9 @@ namespace Stubs
                     Bitmap latest;
                     lock (pending_) { latest = pending_[hWnd]; pending_.Remove(hWnd); }
                     using (latest)
-                    using (Graphics g = control.CreateGraphics())
-                        g.DrawImage(latest, control.ClientRectangle);
+                        if (!control.IsDisposed)
+                            using (Graphics g = control.CreateGraphics())
+                                g.DrawImage(latest, control.ClientRectangle);
                 });
             }
             catch (InvalidOperationException)
