@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using LormeFen;
@@ -8,8 +9,6 @@ using Stubs;
 using VALVOBEX.NorbeRix.Common.Camera;
 using VALVOBEX.NorbeRix.Monitor.Utils;
 using Xunit;
-
-namespace VALVOBEX.NorbeRix.Monitor.Properties { }
 
 namespace Discovery.Tests
 {
@@ -30,17 +29,22 @@ namespace Discovery.Tests
         [Fact]
         public void RefreshFindsEveryListedCameraAndResolvesItToItsCameraClass()
         {
-            using (var finder = new CameraFinder())
+            // The program's CameraFinder (internal to Monitor), used as CameraSelectionForm uses it.
+            Type type = typeof(ResolvInfo).Assembly.GetType("VALVOBEX.NorbeRix.Monitor.Utils.CameraFinder");
+            using (var finder = (IDisposable)Activator.CreateInstance(type, true))
             {
                 var found = new List<VALVOBEX.NorbeRix.Monitor.Utils.DeviceInfo>();
-                finder.CameraFound += (s, e) => found.Add(e.Info);
-                finder.StartFind();
+                PropertyInfo info = typeof(CameraInfoEventArgs).GetProperty("Info", BindingFlags.Instance | BindingFlags.NonPublic);
+                type.GetEvent("CameraFound").AddEventHandler(finder, new EventHandler<CameraInfoEventArgs>((s, e) =>
+                    found.Add((VALVOBEX.NorbeRix.Monitor.Utils.DeviceInfo)info.GetValue(e))));
+                type.GetMethod("StartFind").Invoke(finder, null);
                 Pump(() => found.Count >= StandInCamera.All.Count);
                 Assert.Equal(StandInCamera.All.Select(c => c.Name).OrderBy(n => n), found.Select(d => d.Name).OrderBy(n => n));
 
                 foreach (var camera in StandInCamera.All)
                 {
-                    var identity = finder.ResolvCamera(found.First(d => d.Name == camera.Name)).ToIdentity();
+                    var resolved = (ResolvInfo)type.GetMethod("ResolvCamera").Invoke(finder, new object[] { found.First(d => d.Name == camera.Name) });
+                    var identity = resolved.ToIdentity();
                     Assert.Equal(new[] { camera.Address, camera.Mac, camera.ModelId, camera.Family },
                                  new[] { identity.IPInfo.IpAddress, identity.IPInfo.MacAddress, identity.ModelID, identity.Family });
                     Assert.IsType(camera.Service == "axis" ? typeof(AxisCamera) : typeof(ValvobexCamera),
