@@ -63,12 +63,17 @@ namespace AxisSupport
                 {
                     StandInCamera source = StandInCamera.All[capture->Camera];
                     Bitmap frame = source.Frame(2, source.Get("CameraControl.Level", 310.0), source.Get("CameraControl.Span", 40.0), false);
-                    lock (graph)
+                    // A frame taken while pausing is dropped.
+                    if (capture->State != PLAYSTATE.RUNNING) frame.Dispose();
+                    else
                     {
-                        if (graph.Current != null) graph.Current.Dispose();
-                        graph.Current = frame;
+                        lock (graph)
+                        {
+                            if (graph.Current != null) graph.Current.Dispose();
+                            graph.Current = frame;
+                        }
+                        Present(capture, capture->Window);
                     }
-                    Present(capture, capture->Window);
                 }
                 Thread.Sleep(100);
             }

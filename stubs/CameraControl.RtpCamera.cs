@@ -61,7 +61,9 @@ internal static unsafe partial class Module1
                     for (int y = 0; y < frame.Height; y++)
                         Marshal.Copy(data.Scan0 + y * data.Stride, rows, y * stride, stride);
                     frame.UnlockBits(data);
-                    fixed (byte* p = rows) handler(p, rows.Length);
+                    // A frame taken while pausing is dropped.
+                    if (camera->Paused == 0)
+                        fixed (byte* p = rows) handler(p, rows.Length);
                 }
             }
             Thread.Sleep(100);

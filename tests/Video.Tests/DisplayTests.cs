@@ -3,19 +3,38 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using VALVOBEX.LiveNET;
+using VALVOBEX.NorbeRix.Common.Camera;
 using Xunit;
+
+// Windows Forms under Mono: one window thread at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Video.Tests
 {
-    /// <summary>003's Display (006's NetworkCamera) showing a stand-in camera's video in a window.</summary>
+    /// <summary>
+    /// 005's ValvobexCamera showing a stand-in camera's video in a window, as the program's camera
+    /// tile drives it (through 003's Display and 006's NetworkCamera).
+    /// </summary>
     public class DisplayTests
     {
-        /// <summary>The frame shown after the given wait.</summary>
-        static Bitmap Grab(IDisplay display, int wait)
+        static ValvobexCamera Displaying(string address, Form form)
+        {
+            using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
+            {
+                var camera = new ValvobexCamera(finder.CreateSCameraIdentity(address), DateTime.Now);
+                camera.Connect();
+                form.Show();
+                camera.StartDisplaying(form.Handle);
+                return camera;
+            }
+        }
+
+        /// <summary>A copy of the frame shown after the given wait.</summary>
+        static Bitmap Grab(ICamera camera, int wait)
         {
             Thread.Sleep(wait);
-            display.Grab();
-            return display.Image;
+            camera.Grab();
+            return (Bitmap)camera.Image.Clone();
         }
 
         static bool Grey(Bitmap image)
@@ -41,17 +60,13 @@ namespace Video.Tests
         public void ShowsTheCamerasImageInItsPalette()
         {
             using (Form form = new Form())
-            using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
-            using (LiveCamera camera = new LiveCamera(finder.CreateSCameraIdentity("127.0.0.12")))
+            using (ValvobexCamera camera = Displaying("127.0.0.12", form))
             {
-                form.Show();
-                camera.Connect();
-                camera.CameraControl.SetPalette(0);
-                camera.Display.Start(form.Handle);
-                Bitmap iron = (Bitmap)Grab(camera.Display, 500).Clone();
-                camera.CameraControl.SetPalette(2);
-                Bitmap grey = Grab(camera.Display, 500);
-                camera.Display.Stop();
+                camera.Palette = 0;
+                Bitmap iron = Grab(camera, 500);
+                camera.Palette = 2;
+                Bitmap grey = Grab(camera, 500);
+                camera.StopDisplaying();
 
                 Assert.Equal(new Size(320, 240), grey.Size);
                 Assert.False(Grey(iron));
@@ -60,21 +75,18 @@ namespace Video.Tests
         }
 
         [Fact]
-        public void AFrozenDisplayKeepsItsFrame()
+        public void AFrozenCameraKeepsItsFrame()
         {
             using (Form form = new Form())
-            using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
-            using (LiveCamera camera = new LiveCamera(finder.CreateSCameraIdentity("127.0.0.11")))
+            using (ValvobexCamera camera = Displaying("127.0.0.11", form))
             {
-                form.Show();
-                camera.Display.Start(form.Handle);
                 Thread.Sleep(500);
-                camera.Display.Freeze();
-                Bitmap frozen = (Bitmap)Grab(camera.Display, 200).Clone();
-                Bitmap later = (Bitmap)Grab(camera.Display, 1500).Clone();
-                camera.Display.Continue();
-                Bitmap running = Grab(camera.Display, 1500);
-                camera.Display.Stop();
+                camera.Freeze();
+                Bitmap frozen = Grab(camera, 200);
+                Bitmap later = Grab(camera, 1500);
+                camera.Continue();
+                Bitmap running = Grab(camera, 1500);
+                camera.StopDisplaying();
 
                 Assert.True(Same(frozen, later));
                 Assert.False(Same(frozen, running));
