@@ -26,7 +26,6 @@ namespace VALVOBEX.NorbeRix.Common.Utils
             try
             {
                 _listener = new TcpListener(IPAddress.Loopback, _port);
-                _listener.ExclusiveAddressUse = true;
                 _listener.Start();
                 _listener.BeginAcceptTcpClient(OnRaiseRequest, null);
             }
@@ -48,7 +47,14 @@ namespace VALVOBEX.NorbeRix.Common.Utils
         {
             using (var client = new TcpClient())
             {
-                client.Connect(IPAddress.Loopback, _port);
+                try
+                {
+                    client.Connect(IPAddress.Loopback, _port);
+                }
+                catch (SocketException)
+                {
+                    // The other copy has gone meanwhile: nothing to raise.
+                }
             }
         }
 
@@ -56,7 +62,11 @@ namespace VALVOBEX.NorbeRix.Common.Utils
         {
             try
             {
-                _listener.EndAcceptTcpClient(result).Close();
+                // Closed at once (reset), so the port is left in no TIME_WAIT that would keep the
+                // next copy of the program from listening on it.
+                TcpClient request = _listener.EndAcceptTcpClient(result);
+                request.LingerState = new LingerOption(true, 0);
+                request.Close();
                 Form form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
                 if (form != null)
                 {
