@@ -11,11 +11,13 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
     /// </summary>
     public class IPAddressControl : UserControl
     {
+        private const int DotWidth = 4;
         private readonly TextBox[] _fields = new TextBox[4];
         private bool _autoHeight;
 
         public IPAddressControl()
         {
+            SuspendLayout();
             BackColor = SystemColors.Window;
             // The last control added is docked first, so the fields are added from the right.
             for (int i = _fields.Length - 1; i >= 0; i--)
@@ -23,7 +25,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
                 var field = new TextBox();
                 field.BorderStyle = System.Windows.Forms.BorderStyle.None;
                 field.MaxLength = 3;
-                field.Width = 22;
                 field.TextAlign = HorizontalAlignment.Center;
                 field.Dock = DockStyle.Left;
                 field.KeyPress += Field_KeyPress;
@@ -32,9 +33,22 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
                 Controls.Add(field);
                 if (i > 0)
                 {
-                    Controls.Add(new Label { Text = ".", AutoSize = false, Width = 6, Dock = DockStyle.Left, TextAlign = ContentAlignment.BottomCenter });
+                    Controls.Add(new Label { Text = ".", AutoSize = false, Width = DotWidth, Dock = DockStyle.Left, TextAlign = ContentAlignment.BottomCenter });
                 }
             }
+            ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// The four fields share the width the dots leave.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            foreach (TextBox field in _fields)
+            {
+                field.Width = Math.Max(0, (ClientSize.Width - 3 * DotWidth) / _fields.Length);
+            }
+            base.OnLayout(e);
         }
 
         /// <summary>
