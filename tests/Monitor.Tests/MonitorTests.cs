@@ -16,84 +16,12 @@ using Xunit;
 
 namespace Monitor.Tests
 {
+    using static ProgramHarness;
     using CameraControl = VALVOBEX.NorbeRix.Monitor.CameraControl;
 
     /// <summary>002, the program, on the stand-in cameras: its main window, camera selection, event log and user settings.</summary>
     public class MonitorTests
     {
-        /// <summary>
-        /// The program has one UI thread: it names itself when MainForm is made, and it alone
-        /// pumps what the forms post (under Mono every form posts to the first such thread). So
-        /// the tests run on one UI thread of their own, and share one MainForm.
-        /// </summary>
-        static readonly BlockingCollection<Action> Work = StartUiThread();
-        static MainForm _mainForm;
-
-        static BlockingCollection<Action> StartUiThread()
-        {
-            var work = new BlockingCollection<Action>();
-            var thread = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                foreach (Action action in work.GetConsumingEnumerable()) action();
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            return work;
-        }
-
-        static void OnUiThread(Action test)
-        {
-            Exception failure = null;
-            using (var done = new ManualResetEventSlim())
-            {
-                Work.Add(() => { try { test(); } catch (Exception ex) { failure = ex; } finally { done.Set(); } });
-                done.Wait();
-            }
-            if (failure != null) throw new Exception(failure.Message, failure);
-        }
-
-        static void Pump(Func<bool> done, double seconds = 15)
-        {
-            var start = DateTime.Now;
-            while (!done() && (DateTime.Now - start).TotalSeconds < seconds) { Application.DoEvents(); Thread.Sleep(10); }
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
-
-        static object Call(object target, string method, params object[] args) =>
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null)
-                  .Invoke(target, args);
-
-        static Identity Furnace()
-        {
-            using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
-            {
-                Identity identity = finder.CreateSCameraIdentity("127.0.0.11");
-                identity.Name = "Furnace S";
-                return identity;
-            }
-        }
-
-        /// <summary>The main window as Program makes it, started with one remembered camera.</summary>
-        static MainForm MainForm()
-        {
-            if (_mainForm == null)
-            {
-                var remembered = new RememberedCameras();
-                remembered.Add(new RememberedCamera(Furnace(), 0, 0, true));
-                UserSettings.AutoConnect = true;
-                UserSettings.SaveSettings(remembered);
-
-                _mainForm = new MainForm();
-                bool shown = false;
-                _mainForm.Shown += (s, e) => shown = true;
-                _mainForm.Show();
-                Pump(() => shown);
-            }
-            return _mainForm;
-        }
-
         [Fact]
         public void TheProgramStartsAndReconnectsToTheRememberedCamera()
         {

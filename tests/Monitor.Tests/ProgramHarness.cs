@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Stubs;
+using VALVOBEX.LiveNET;
+using VALVOBEX.NorbeRix.Common.Camera;
+using VALVOBEX.NorbeRix.Monitor.Controls;
+using VALVOBEX.NorbeRix.Monitor.Forms;
+using VALVOBEX.NorbeRix.Monitor.Utils;
+using Xunit;
+
+namespace Monitor.Tests
+{
+    using CameraControl = VALVOBEX.NorbeRix.Monitor.CameraControl;
+
+    /// <summary>The program as the tests drive it: its UI thread, its main window and a stand-in camera's identity.</summary>
+    public static class ProgramHarness
+    {
+        /// <summary>
+        /// The program has one UI thread: it names itself when MainForm is made, and it alone
+        /// pumps what the forms post (under Mono every form posts to the first such thread). So
+        /// the tests run on one UI thread of their own, and share one MainForm.
+        /// </summary>
+        static readonly BlockingCollection<Action> Work = StartUiThread();
+        static MainForm _mainForm;
+
+        static BlockingCollection<Action> StartUiThread()
+        {
+            var work = new BlockingCollection<Action>();
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action action in work.GetConsumingEnumerable()) action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
+        }
+
+        public static void OnUiThread(Action test)
+        {
+            Exception failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() => { try { test(); } catch (Exception ex) { failure = ex; } finally { done.Set(); } });
+                done.Wait();
+            }
+            if (failure != null) throw new Exception(failure.Message, failure);
+        }
+
+        public static void Pump(Func<bool> done, double seconds = 15)
+        {
+            var start = DateTime.Now;
+            while (!done() && (DateTime.Now - start).TotalSeconds < seconds) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+
+        public static object Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null)
+                  .Invoke(target, args);
+
+        public static Identity Furnace()
+        {
+            using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
+            {
+                Identity identity = finder.CreateSCameraIdentity("127.0.0.11");
+                identity.Name = "Furnace S";
+                return identity;
+            }
+        }
+
+        /// <summary>The main window as Program makes it, started with one remembered camera.</summary>
+        public static MainForm MainForm()
+        {
+            if (_mainForm == null)
+            {
+                var remembered = new RememberedCameras();
+                remembered.Add(new RememberedCamera(Furnace(), 0, 0, true));
+                UserSettings.AutoConnect = true;
+                UserSettings.SaveSettings(remembered);
+
+                _mainForm = new MainForm();
+                bool shown = false;
+                _mainForm.Shown += (s, e) => shown = true;
+                _mainForm.Show();
+                Pump(() => shown);
+            }
+            return _mainForm;
+        }
+
+    }
+}
