@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using VALVOBEX.LiveNET;
+using VALVOBEX.NorbeRix.Common.Camera;
+using VALVOBEX.NorbeRix.Monitor.Controls;
+using VALVOBEX.NorbeRix.Monitor.Forms;
+using VALVOBEX.NorbeRix.Monitor.Utils;
+using Xunit;
+
+namespace Dialogs.Tests
+{
+    using static Monitor.Tests.ProgramHarness;
+    using CameraControl = VALVOBEX.NorbeRix.Monitor.CameraControl;
+
+    /// <summary>002's dialogs, each opened as the program opens it, on the stand-in cameras.</summary>
+    public class DialogTests
+    {
+        /// <summary>Hands the dialog of type T to the user's hand once it shows (from within its modal loop).</summary>
+        static void WhenShown<T>(Action<T> user) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null) { timer.Dispose(); user(dialog); }
+            };
+            timer.Start();
+        }
+
+        static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+        /// <summary>The main window with its camera connected and chosen as the primary one.</summary>
+        static MainForm WithPrimaryCamera(out CameraControl tile)
+        {
+            MainForm form = MainForm();
+            CameraControl camera = tile = Find<TableLayoutPanel>(form, "tableLayoutPanel").Controls.OfType<CameraControl>().Single();
+            Pump(() => camera.Camera != null);
+            Call(tile, "SelectPrimary", EventArgs.Empty);
+            return form;
+        }
+
+        static ValvobexCamera Connected(string name, string address, bool sCamera)
+        {
+            using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
+            {
+                Identity identity = sCamera ? finder.CreateSCameraIdentity(address) : finder.CreateRCameraIdentity(address);
+                identity.Name = name;
+                var camera = (ValvobexCamera)CameraFactory.CreateBrandedCamera(identity, DateTime.Now);
+                camera.Connect();
+                return camera;
+            }
+        }
+
+        [Fact]
+        public void AnAreaEditedInItsDialogIsAppliedToTheCamerasBox()
+        {
+            OnUiThread(() =>
+            {
+                MainForm form = WithPrimaryCamera(out CameraControl tile);
+                ListBox objects = Find<ListBox>(form, "lbMeasObjects");
+                Pump(() => objects.Items.OfType<Box>().Any());
+                Box box = objects.Items.OfType<Box>().First();
+                objects.SelectedItem = box;
+
+                WhenShown<AreaForm>(dialog =>
+                {
+                    Find<TextBox>(dialog, "txtX").Text = "20";
+                    Find<TextBox>(dialog, "txtY").Text = "10";
+                    Find<TextBox>(dialog, "txtWidth").Text = "50";
+                    Find<TextBox>(dialog, "txtHeight").Text = "30";
+                    Find<ComboBox>(dialog, "cboMaxMin").SelectedIndex = 3;
+                    Find<CheckBox>(dialog, "chkShow").Checked = true;
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                Call(form, "EditArea", box);
+
+                box.Retrieve();
+                Assert.Equal(new object[] { true, 20, 10, 50, 30, Box.AreaMaxMinPosition.MaxMin },
+                             new object[] { box.Active, box.Position.X, box.Position.Y, box.Size.Width, box.Size.Height, box.AreaMaxMin });
+            });
+        }
+
+        [Fact]
+        public void TheAlarmActionsAreWrittenToTheCamera()
+        {
+            OnUiThread(() =>
+            {
+                MainForm form = WithPrimaryCamera(out CameraControl tile);
+                WhenShown<AlarmActionForm>(dialog =>
+                {
+                    Find<FtpSettingsControl>(dialog, "ftpSettingsControl1").LoginInfo = "alarm:pw@127.0.0.1";
+                    Find<ImageFormatControl>(dialog, "imageFormatControl1").ImageFormat = ImageFormat.PNG;
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                Call(form, "OpenAlarmActionDialog");
+
+                AlarmSettings settings = ((ValvobexCamera)tile.Camera).AlarmSettings;
+                settings.Retrieve();
+                Assert.Equal(new object[] { "alarm:pw@127.0.0.1", ImageFormat.PNG }, new object[] { settings.ConfigFtp, settings.ImageFormat });
+            });
+        }
+
+        [Fact]
+        public void LockingNeedsARepeatedPasswordAndUnlockingTheSameOne()
+        {
+            OnUiThread(() =>
+            {
+                MainForm form = MainForm();
+                Func<bool> locked = () => !Field<bool>(form, "_adminMode");
+                Func<byte[]> stored = () => Registry.CurrentUser.OpenSubKey(@"SOFTWARE\VALVOBEX Systems\Monitor")?.GetValue("data") as byte[];
+                string refused = null;
+                Action<Form, string, string> answer = (dialog, password, repeated) =>
+                {
+                    Find<TextBox>(dialog, "txtPassword").Text = password;
+                    if (repeated != null) Find<TextBox>(dialog, "txtRepeatPassword").Text = repeated;
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                    if (dialog.Visible && dialog.DialogResult == DialogResult.None) { refused = Find<Label>(dialog, "lblMessage").Text; dialog.Close(); }
+                };
+
+                WhenShown<RestrictForm>(dialog => answer(dialog, "secret", "secrets"));
+                Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.False(locked());
+                Assert.False(string.IsNullOrEmpty(refused));
+
+                WhenShown<RestrictForm>(dialog => answer(dialog, "secret", "secret"));
+                Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.True(locked());
+                Assert.NotEmpty(stored());
+
+                refused = null;
+                WhenShown<UnrestrictForm>(dialog => answer(dialog, "wrong", null));
+                Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.True(locked());
+                Assert.False(string.IsNullOrEmpty(refused));
+
+                WhenShown<UnrestrictForm>(dialog => answer(dialog, "secret", null));
+                Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
+                Assert.False(locked());
+                Assert.Null(stored());
+            });
+        }
+
+        [Fact]
+        public void ACameraAddedByAddressIsListedUnderItsNameAndConnects()
+        {
+            OnUiThread(() =>
+            {
+                using (var selection = new CameraSelectionForm(new List<CameraControl>(), 1, 1))
+                {
+                    selection.Show();
+                    ListBox list = Find<ListBox>(selection, "lbxNonSelectedCameras");
+
+                    WhenShown<AddCameraForm>(dialog =>
+                    {
+                        Find<TextBox>(dialog, "txtIPAddress").Text = "127.0.0.12";
+                        Find<ComboBox>(dialog, "cboType").SelectedItem = CameraType.A320G;
+                        Find<RadioButton>(dialog, "rbName").Checked = true;
+                        Find<TextBox>(dialog, "txtName").Text = "Added R";
+                        Find<Button>(dialog, "btnOK").PerformClick();
+                    });
+                    Call(selection, "buttonAddCamera_Click", selection, EventArgs.Empty);
+
+                    IdentityHolder added = list.Items.Cast<IdentityHolder>().Single(h => h.Name == "Added R (127.0.0.12)");
+                    var camera = (ValvobexCamera)CameraFactory.CreateBrandedCamera(added.Identity, DateTime.Now);
+                    camera.Connect();
+                    Assert.Equal(new object[] { true, "R", "127.0.0.12" }, new object[] { camera.Connected, camera.Model, camera.IPAddress });
+                    camera.Disconnect();
+                }
+            });
+        }
+
+        [Fact]
+        public void ObjectParametersAreCopiedToTheCamerasChosenInTheList()
+        {
+            OnUiThread(() =>
+            {
+                ValvobexCamera furnace = Connected("Furnace S", "127.0.0.11", true), conveyor = Connected("Conveyor R", "127.0.0.12", false),
+                               entrance = Connected("Entrance SARS", "127.0.0.13", true);
+                var cameras = new List<ICamera> { furnace, conveyor, entrance };
+                CameraController.Instance.SelectPrimary(furnace);
+                furnace.ObjectParameters.SetEmissivity(0.55);
+                entrance.ObjectParameters.SetEmissivity(0.9);
+
+                using (var list = new SelectedCameraListForm(true, "copy", true, null, true, cameras))
+                {
+                    WhenShown<SelectedCameraListForm>(dialog =>
+                    {
+                        Find<ListView>(dialog, "lvCameras").Items[2].Checked = false;
+                        Find<Button>(dialog, "btnOK").PerformClick();
+                    });
+                    Assert.Equal(DialogResult.OK, list.ShowDialog());
+                    Assert.Equal(1, CameraController.Instance.CopyObjectParametersFromPrimarySelected(list.SelectedCameraNames, cameras));
+                }
+                Assert.Equal(new[] { 0.55, 0.9 }, new[] { conveyor.ObjectParameters.GetEmissivity(), entrance.ObjectParameters.GetEmissivity() });
+                cameras.ForEach(c => c.Disconnect());
+            });
+        }
+
+        [Fact]
+        public void TheOptionsAreWrittenToTheUserSettings()
+        {
+            OnUiThread(() =>
+            {
+                MainForm form = MainForm();
+                bool reconnect = UserSettings.AutoReconnect;
+                WhenShown<UserSettingsForm>(dialog =>
+                {
+                    Find<CheckBox>(dialog, "chkAutoReconnect").Checked = !reconnect;
+                    Find<NumericUpDown>(dialog, "numPingTimeout").Value = 900;
+                    Find<TextBox>(dialog, "txtSoundFile").Text = "/tmp/alarm.wav";
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                Call(form, "OpenUserSettingsForm");
+                Assert.Equal(new object[] { !reconnect, 900, "/tmp/alarm.wav" }, new object[] { UserSettings.AutoReconnect, UserSettings.PingTimeout, UserSettings.SoundFile });
+                UserSettings.AutoReconnect = reconnect;
+            });
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramsVersionAndAMissingManualIsReported()
+        {
+            OnUiThread(() =>
+            {
+                MainForm form = MainForm();
+                string version = null;
+                WhenShown<AboutForm>(dialog => { version = Find<Label>(dialog, "lblVersion").Text; Find<Button>(dialog, "btnClose").PerformClick(); });
+                Call(form, "OpenAboutForm");
+                Assert.EndsWith(typeof(MainForm).Assembly.GetName().Version.ToString(), version);
+
+                Call(form, "LoadHelpFile", ".pdf");
+                Assert.EndsWith("Manual.pdf", Field<ToolStripStatusLabel>(form, "lblStatusMsg").Text);
+            });
+        }
+    }
+}
