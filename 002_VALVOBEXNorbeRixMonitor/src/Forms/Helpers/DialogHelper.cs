@@ -171,11 +171,11 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms.Helpers
 
             if (result == DialogResult.OK)
             {
-                format = FileImageFormat.FFF;
+                format = FileImageFormat.JPEG;
 
                 if (dialog.FilterIndex == 2)
                 {
-                    format = FileImageFormat.JPEG;
+                    format = FileImageFormat.FFF;
                 }
 
                 filename = dialog.FileName;
