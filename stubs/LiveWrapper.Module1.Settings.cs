@@ -215,7 +215,8 @@ internal unsafe partial class Module1
     internal static bool CameraSettingsSupportsIsoIndication(CameraSettings* p) => SettingsCamera(p).ConfKit.Contains("SARS");
 
     // Scheduling: per measurement slot "Scheduling.Measurement.<index>.*", per day
-    // "Scheduling.<DAY>.*" (start, stop as "HH:mm", interval as "hours:minutes").
+    // "Scheduling.<DAY>.*" (start, stop as "HH:mm", interval as "hours:minutes"); mail and FTP
+    // settings as "receiver:server" and "user:password@server", empty parts before they are set.
     internal static void SchedulingRun(Scheduling* p, int runs) => SettingSet(p, "Scheduling.Runs", runs);
     internal static void SchedulingRun(Scheduling* p, int runs, string path)
     {
@@ -230,10 +231,10 @@ internal unsafe partial class Module1
     internal static void SchedulingStopTimer(Scheduling* p) => SettingSet(p, "Scheduling.Timer", "");
     internal static void SchedulingActivate(Scheduling* p, bool active) => SettingSet(p, "Scheduling.Active", active);
     internal static bool SchedulingIsActive(Scheduling* p) => SettingGet(p, "Scheduling.Active", false);
-    internal static string SchedulingGetConfigEmail(Scheduling* p) => SettingGet(p, "Scheduling.ConfigEmail", "");
+    internal static string SchedulingGetConfigEmail(Scheduling* p) => SettingGet(p, "Scheduling.ConfigEmail", ":");
     internal static string SchedulingGetConfigEmailHelo(Scheduling* p) => SettingGet(p, "Scheduling.ConfigEmailHelo", "");
     internal static string SchedulingGetConfigEmailSender(Scheduling* p) => SettingGet(p, "Scheduling.ConfigEmailSender", "");
-    internal static string SchedulingGetConfigFtp(Scheduling* p) => SettingGet(p, "Scheduling.ConfigFtp", "");
+    internal static string SchedulingGetConfigFtp(Scheduling* p) => SettingGet(p, "Scheduling.ConfigFtp", ":@");
     internal static bool SchedulingGetConfigFtpModePassive(Scheduling* p) => SettingGet(p, "Scheduling.ConfigFtpModePassive", false);
     internal static int SchedulingGetConfigImageFormat(Scheduling* p) => SettingGet(p, "Scheduling.ConfigImageFormat", 0);
     internal static void SchedulingSetConfigEmail(Scheduling* p, string address) => SettingSet(p, "Scheduling.ConfigEmail", address);

@@ -141,9 +141,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
 
             SetIntervalOnControl(camera.Scheduling.GetScheduleInterval(weekDay));
 
-            dtmStart.Text = camera.Scheduling.GetScheduleStart(weekDay);
-            dtmOnce.Text = camera.Scheduling.GetScheduleStart(weekDay);
-            dtmEnd.Text = camera.Scheduling.GetScheduleStop(weekDay);
+            dtmStart.Value = DateTime.Parse(camera.Scheduling.GetScheduleStart(weekDay));
+            dtmOnce.Value = DateTime.Parse(camera.Scheduling.GetScheduleStart(weekDay));
+            dtmEnd.Value = DateTime.Parse(camera.Scheduling.GetScheduleStop(weekDay));
 
             // Run last, after every value is loaded, so the enabled state matches the final day
             // and mode, whatever the radio and check box events did in between.

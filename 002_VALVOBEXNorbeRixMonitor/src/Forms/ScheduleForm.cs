@@ -402,7 +402,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // written to the camera.
             if (chkEmailImage.Checked || chkEmailResult.Checked)
             {
-                mailSettingsControl1.Validate();
+                mailSettingsControl1.ValidateInput();
             }
             if (chkFTPImage.Checked)
             {
