@@ -154,7 +154,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
             // ScheduleDayControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.lblStart);
             this.Controls.Add(this.dtmStart);
             this.Controls.Add(this.rdoInterval);
