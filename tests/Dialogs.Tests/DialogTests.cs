@@ -38,8 +38,9 @@ namespace Dialogs.Tests
         static MainForm WithPrimaryCamera(out CameraControl tile)
         {
             MainForm form = MainForm();
-            CameraControl camera = tile = Find<TableLayoutPanel>(form, "tableLayoutPanel").Controls.OfType<CameraControl>().Single();
-            Pump(() => camera.Camera != null);
+            tile = Find<TableLayoutPanel>(form, "tableLayoutPanel").Controls.OfType<CameraControl>().Single();
+            Label status = Find<Label>(tile, "lblConnectionStatus");
+            Pump(() => status.Text == "Connected");
             Call(tile, "SelectPrimary", EventArgs.Empty);
             return form;
         }

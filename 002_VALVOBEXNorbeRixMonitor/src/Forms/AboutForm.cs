@@ -63,7 +63,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // 
             // lblName
             // 
-            this.lblName.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
             this.lblName.Location = new System.Drawing.Point(12, 12);
             this.lblName.Name = "lblName";
             this.lblName.Size = new System.Drawing.Size(268, 24);
