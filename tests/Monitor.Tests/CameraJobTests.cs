@@ -32,32 +32,33 @@ namespace Monitor.Tests
         /// <summary>The Furnace S tile, connected and primary.</summary>
         static CameraControl FurnaceTile(MainForm form)
         {
-            CameraControl tile = Tiles(form).Single(t => t.Identity.Name == "Furnace S");
+            CameraControl tile = Tiles(form).Single(t => t.Identity?.Name == "Furnace S");
             Pump(() => tile.Camera != null && Find<Label>(tile, "lblConnectionStatus").Text == "Connected");
             if (!tile.IsPrimarySelected()) Click(tile);
             return tile;
         }
 
-        /// <summary>Runs the job with Conveyor R (an image-only camera) placed beside Furnace S, then takes it out again.</summary>
-        static void WithConveyorR(MainForm form, Action<CameraControl> job)
+        /// <summary>Runs the job with another camera (Conveyor R, image-only, unless named) placed beside Furnace S and selected, then takes it out again.</summary>
+        static void WithSecondCamera(MainForm form, Action<CameraControl> job, string address = "127.0.0.12")
         {
             CameraControl furnace = FurnaceTile(form);
             Identity identity;
             using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
-                identity = finder.CreateRCameraIdentity("127.0.0.12");
-            identity.Name = "Conveyor R";
+                identity = address == "127.0.0.12" ? finder.CreateRCameraIdentity(address) : finder.CreateSCameraIdentity(address);
+            identity.Name = StandInCamera.Find(address).Name;
             ICamera conveyor = CameraFactory.CreateBrandedCamera(identity, DateTime.Now);
             conveyor.Column = 1;
             Call(form, "SetupSelectedCameras", new List<ICamera> { furnace.Camera, conveyor }, 1, 2);
             try
             {
-                CameraControl tile = Tiles(form).Single(t => t.Identity.Name == "Conveyor R");
+                CameraControl tile = Tiles(form).Single(t => t.Camera == conveyor);
                 Pump(() => tile.Camera != null && Find<Label>(tile, "lblConnectionStatus").Text == "Connected");
                 Click(tile);
                 job(tile);
             }
             finally
             {
+                Pump(() => false, 1); // what the camera's threads posted to the window is handled before its tile goes
                 Call(form, "SetupSelectedCameras", new List<ICamera> { furnace.Camera }, 1, 1);
             }
         }
@@ -122,7 +123,7 @@ namespace Monitor.Tests
                 Find<ComboBox>(form, "cboZoom").SelectedIndex = 0;
 
                 // Model R focuses the other way: its Near button drives the lens far.
-                WithConveyorR(form, tile =>
+                WithSecondCamera(form, tile =>
                 {
                     Call(Find<Button>(form, "btnFocusNear"), "OnMouseDown", down);
                     Assert.Equal(1, StandInCamera.Find("127.0.0.12").Get("CameraControl.FocusMovement", -1));
@@ -155,7 +156,7 @@ namespace Monitor.Tests
             {
                 MainForm form = MainForm();
                 CameraControl furnace = FurnaceTile(form);
-                WithConveyorR(form, conveyor =>
+                WithSecondCamera(form, conveyor =>
                 {
                     Call(conveyor, "itemPrimaryViewer_Click", conveyor, EventArgs.Empty);
                     PrimaryCamViewerForm viewer = Application.OpenForms.OfType<PrimaryCamViewerForm>().Single();
@@ -196,11 +197,14 @@ namespace Monitor.Tests
             OnUiThread(() =>
             {
                 MainForm form = MainForm();
-                FurnaceTile(form);
                 string fetched = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg"), grabbed = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
-                using (AnswerSaveDialog(fetched, 1))
-                    Find<Button>(form, "btnSave").PerformClick();
-                WithConveyorR(form, tile =>
+                // The camera's own image is fetched from Entrance SARS: no other test has it serve files.
+                WithSecondCamera(form, tile =>
+                {
+                    using (AnswerSaveDialog(fetched, 1))
+                        Find<Button>(form, "btnSave").PerformClick();
+                }, "127.0.0.13");
+                WithSecondCamera(form, tile =>
                 {
                     using (AnswerSaveDialog(grabbed, 1))
                         Find<Button>(form, "btnSave").PerformClick();
