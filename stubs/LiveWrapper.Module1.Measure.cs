@@ -222,7 +222,8 @@ internal unsafe partial class Module1
 
     internal static int BoxesCount(SWPlatform.Live.Boxes* p) => StandInCamera.Slots;
     internal static void BoxesActivate(SWPlatform.Live.Boxes* p, int i, bool active) => Set(p, "Boxes", i, "Active", active);
-    internal static bool BoxesIsActive(SWPlatform.Live.Boxes* p, int i) => Get(p, "Boxes", i, "Active", false);
+    // A camera whose configuration kit is for screening comes with its box 1 on.
+    internal static bool BoxesIsActive(SWPlatform.Live.Boxes* p, int i) => Get(p, "Boxes", i, "Active", i == 1 && Camera(p).ConfKit.Contains("SARS"));
     internal static double BoxesGetMinValue(SWPlatform.Live.Boxes* p, int i) => Camera(p).MeasureFunction(1, i, 2);
     internal static double BoxesGetMaxValue(SWPlatform.Live.Boxes* p, int i) => Camera(p).MeasureFunction(1, i, 1);
     internal static double BoxesGetAverageValue(SWPlatform.Live.Boxes* p, int i) => Camera(p).MeasureFunction(1, i, 3);

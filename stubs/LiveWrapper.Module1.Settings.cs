@@ -184,8 +184,8 @@ internal unsafe partial class Module1
     internal static int CameraSettingsGetFuncId(CameraSettings* p) => SettingGet(p, "CameraSettings.FuncId", 1);
     internal static void CameraSettingsSetFuncId(CameraSettings* p, int id) => SettingSet(p, "CameraSettings.FuncId", id);
     /// <summary>
-    /// The screening set-up: box 1 (its maximum) is the reference function of reference
-    /// temperature 1; diff 1 is box 1's maximum less that reference; alarm 1 goes off when diff 1
+    /// The screening set-up: box 1 (its minimum) is the reference function of reference
+    /// temperature 1; diff 1 is box 1's minimum less that reference; alarm 1 goes off when diff 1
     /// is above 2 K; isotherm 1 marks what lies above the reference plus 2 K; iso indication on.
     /// </summary>
     internal static void CameraSettingsSetDefaultSarsConfig(CameraSettings* p)
@@ -193,13 +193,13 @@ internal unsafe partial class Module1
         StandInCamera camera = SettingsCamera(p);
         CameraSettingsSetFuncType(p, 0);
         CameraSettingsSetFuncId(p, 1);
-        CameraSettingsSetFuncResType(p, 2);
+        CameraSettingsSetFuncResType(p, 1);
         CameraSettingsSetRefTempId(p, 1);
         camera.Set("Boxes.1.Active", true);
         camera.Set("RefTemps.1.Active", true);
         camera.Set("Diffs.1.Active", true);
-        camera.Set("Diffs.1.FunctionType.0", 1); camera.Set("Diffs.1.FunctionId.0", 1); camera.Set("Diffs.1.ResultType.0", 1);
-        camera.Set("Diffs.1.FunctionType.1", 4); camera.Set("Diffs.1.FunctionId.1", 1); camera.Set("Diffs.1.ResultType.1", 0);
+        camera.Set("Diffs.1.FunctionType.0", 1); camera.Set("Diffs.1.FunctionId.0", 1); camera.Set("Diffs.1.ResultType.0", 2);
+        camera.Set("Diffs.1.FunctionType.1", 4); camera.Set("Diffs.1.FunctionId.1", 1); camera.Set("Diffs.1.ResultType.1", 1);
         camera.Set("Alarms.1.MonitoringType", 0); camera.Set("Alarms.1.AlarmType", 1);
         camera.Set("Alarms.1.MeasurementFunctionType", 5); camera.Set("Alarms.1.MeasurementFunctionId", 1); camera.Set("Alarms.1.MeasurementResultType", 1);
         camera.Set("Alarms.1.MeasurementThresholdTemperature", 2.0);

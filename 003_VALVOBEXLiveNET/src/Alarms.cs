@@ -55,7 +55,7 @@ namespace VALVOBEX.LiveNET
             RefTemp = 4,
             Diff = 5,
             Script = 6,
-            MeasurementFunctionTypeSpot = Spot, MeasurementFunctionTypeBox = Box, MeasurementFunctionTypeDiff = Diff, MeasurementFunctionTypeRefTemp = RefTemp, DeltaTemperature = 7, CameraTemperatureRange = 8, Threshold = DeltaTemperature // names 002 uses
+            MeasurementFunctionTypeSpot = Spot, MeasurementFunctionTypeBox = Box, MeasurementFunctionTypeDiff = Diff, MeasurementFunctionTypeRefTemp = RefTemp, DeltaTemperature = Diff, Threshold = DeltaTemperature // names 002 uses
         }
 
         private readonly VALVOBEX.LiveWrapper.Alarms _alarms;

@@ -35,7 +35,7 @@ namespace VALVOBEX.LiveNET
          RefTemp,
          Diff,
          Script,
-         DeltaTemperature, CameraTemperatureRange // names 002 uses (screening)
+         DeltaTemperature = Box, CameraTemperatureRange = RefTemp // names 002 uses (screening)
       }
 
       /// <summary>

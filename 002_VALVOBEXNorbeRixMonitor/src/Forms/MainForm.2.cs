@@ -1029,10 +1029,11 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         //Search for language resource dll files, but all language folders having "Monitor.resources.dll" file
         public void GetInstalledLanguages()
         {                        
-            // Every subfolder of the executable folder that holds Monitor.resources.dll counts as
+            // Every subfolder of Monitor.exe's folder (where its satellites load from, whichever
+            // process hosts it) that holds Monitor.resources.dll counts as
             // a language, and its folder name is taken as the culture name. A folder name that is
             // not a valid culture throws out of this method.
-            string monitorExePath = System.Windows.Forms.Application.ExecutablePath;
+            string monitorExePath = System.Reflection.Assembly.GetExecutingAssembly().Location;
             string path = Path.GetDirectoryName(monitorExePath);
 
             string[] directories = Directory.GetDirectories(path);

@@ -70,7 +70,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         {
             LoadResourceStrings();
 
-            foreach (ICamera camera in _cameras)
+            // Only thermal cameras (ValvobexCamera) can take what is copied, so only they are listed.
+            foreach (ICamera camera in _cameras.FindAll(c => c is ValvobexCamera))
             {
                 ListViewItem item = lvCameras.Items.Add(camera.Name);
                 item.SubItems.Add(camera.MacAddress);
