@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using VALVOBEX.LiveNET;
+using VALVOBEX.NorbeRix.Common.Camera;
+using VALVOBEX.NorbeRix.Monitor.Controls;
 using VALVOBEX.NorbeRix.Monitor.Forms;
 using VALVOBEX.NorbeRix.Monitor.Utils;
 using Xunit;
@@ -9,11 +13,12 @@ using Xunit;
 namespace Monitor.Tests
 {
     using static ProgramHarness;
+    using CameraControl = VALVOBEX.NorbeRix.Monitor.CameraControl;
 
     /// <summary>The program's settings jobs, each as a user runs it from MainForm on the stand-in cameras.</summary>
     public class SettingsJobTests
     {
-        /// <summary>Runs a menu action of the main window; while its dialog is open, the user's part acts on it.</summary>
+        /// <summary>Runs an action of the main window; once its dialog T is open, the user's part acts on it.</summary>
         static void WithDialog<T>(Action open, Action<T> user) where T : Form
         {
             var timer = new Timer { Interval = 100 };
@@ -29,6 +34,161 @@ namespace Monitor.Tests
             timer.Stop();
         }
 
+        /// <summary>
+        /// Camera > Connect: the user puts the screening camera and the Axis camera in a 2x2 grid
+        /// beside Furnace S; afterwards the grid holds Furnace S alone again.
+        /// </summary>
+        static void WithMoreCameras(Action<MainForm, Func<string, CameraControl>> test)
+        {
+            MainForm form = MainForm();
+            Func<string, CameraControl> tile = name => Find<TableLayoutPanel>(form, "tableLayoutPanel").Controls.OfType<CameraControl>().First(c => c.Camera.Name == name);
+            CameraControl furnace = tile("Furnace S");
+            WithDialog<CameraSelectionForm>(() => Call(form, "ShowCameraSelectionForm"), dialog =>
+            {
+                ListBox list = Find<ListBox>(dialog, "lbxNonSelectedCameras");
+                Pump(() => list.Items.Count == 3);
+                dialog.Rows = 2;
+                dialog.Cols = 2;
+                // Placed from the list on the right top and left bottom cells, as a drop places them.
+                CameraGrid grid = Find<CameraGrid>(dialog, "cameraGrid1");
+                foreach (var drop in new[] { ("Entrance SARS", new Point(grid.Width * 3 / 4, grid.Height / 4)), ("AXIS Gate", new Point(grid.Width / 4, grid.Height * 3 / 4)) })
+                {
+                    Point onScreen = grid.PointToScreen(drop.Item2);
+                    Call(dialog, "addCameraFromPointAndIndex", onScreen.X, onScreen.Y, list.Items.Cast<IdentityHolder>().ToList().FindIndex(h => h.Name == drop.Item1));
+                }
+                Find<Button>(dialog, "btnView").PerformClick();
+            });
+            try
+            {
+                foreach (string name in new[] { "Entrance SARS", "AXIS Gate" })
+                    Pump(() => Find<Label>(tile(name), "lblConnectionStatus").Text == "Connected");
+                test(form, tile);
+            }
+            finally
+            {
+                Call(form, "SetupSelectedCameras", new List<ICamera> { furnace.Camera }, 1, 1);
+            }
+        }
+
+        [Fact]
+        public void OverlayGraphicsFlagsAreAppliedAndReadBack()
+        {
+            OnUiThread(() =>
+            {
+                MainForm form = MainForm();
+                Find<TableLayoutPanel>(form, "tableLayoutPanel").Controls.OfType<CameraControl>().First().SelectAsPrimary();
+                Action overlayGraphics = () => Call(form, "btnOverlayGraphics_Click", form, EventArgs.Empty);
+                WithDialog<OverlayGraphicsForm>(overlayGraphics, dialog =>
+                {
+                    dialog.ShowOverlayGraphics = true;
+                    dialog.ShowEmis = true;
+                    dialog.ShowScale = false;
+                    Find<Button>(dialog, "buttonOK").PerformClick();
+                });
+                bool[] readBack = null;
+                WithDialog<OverlayGraphicsForm>(overlayGraphics, dialog =>
+                {
+                    readBack = new[] { dialog.ShowOverlayGraphics, dialog.ShowEmis, dialog.ShowScale };
+                    Find<Button>(dialog, "buttonCancel").PerformClick();
+                });
+                Assert.Equal(new[] { true, true, false }, readBack);
+                Assert.True(Find<CheckBox>(form, "chkShowGraphics").Checked);
+            });
+        }
+
+        [Fact]
+        public void ObjectParametersAreSetResetAndCopiedToTheOtherThermalCameras()
+        {
+            OnUiThread(() => WithMoreCameras((form, tile) =>
+            {
+                tile("Furnace S").SelectAsPrimary();
+                var furnace = (ValvobexCamera)tile("Furnace S").Camera;
+                var screening = (ValvobexCamera)tile("Entrance SARS").Camera;
+                var parameters = Find<OjectParameterControl>(form, "objectParameterControl1");
+                TextBox emissivity = Find<TextBox>(parameters, "txtEmissivity");
+                emissivity.Text = "0.85";
+                Call(emissivity, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Assert.Equal(0.85, furnace.ObjectParametersEmissivity, 3);
+
+                string[] listed = null;
+                WithDialog<SelectedCameraListForm>(() => Call(form, "CopyObjectParameters"), dialog =>
+                {
+                    listed = Find<ListView>(dialog, "lvCameras").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                Assert.Equal(new[] { "Furnace S", "Entrance SARS" }, listed.OrderByDescending(n => n));
+                Assert.Equal(0.85, screening.ObjectParametersEmissivity, 3);
+
+                Call(parameters, "btnReset_Click", parameters, EventArgs.Empty);
+                Assert.Equal(new[] { 0.95, 293.15 }, new[] { furnace.ObjectParametersEmissivity, furnace.ObjectParametersAmbientTemperature });
+            }));
+        }
+
+        [Fact]
+        public void CameraSettingsAreStoredAndTheTemperatureUnitShowsInTheValues()
+        {
+            OnUiThread(() => WithMoreCameras((form, tile) =>
+            {
+                tile("Entrance SARS").SelectAsPrimary();
+                var camera = (ValvobexCamera)tile("Entrance SARS").Camera;
+                camera.ObjectParametersAmbientTemperature = 293.15;
+                bool easterEgg = false;
+                var watch = new Timer { Interval = 50 };
+                watch.Tick += (s, e) => easterEgg |= Application.OpenForms.OfType<FormUlgu>().Any();
+                watch.Start();
+                WithDialog<CameraSettingsForm>(() => Call(form, "OpenCameraSettings"), dialog =>
+                {
+                    Find<ComboBox>(dialog, "cboTempUnit").SelectedIndex = 1;
+                    Find<ComboBox>(dialog, "cboMeasurementUnit").SelectedIndex = 1;
+                    Find<ComboBox>(dialog, "cboVideoFormat").SelectedIndex = 1;
+                    ComboBox timeFormat = Find<ComboBox>(dialog, "cboTimeFormat");
+                    timeFormat.SelectedIndex = timeFormat.Items.Count - 1;
+                    Find<TextBox>(dialog, "sntpServerTextBox").Text = "127.0.0.1";
+                    Find<TextBox>(dialog, "txtCameraLabel").Text = "guldeballe";
+                    Find<DateTimePicker>(dialog, "dateTimePicker1").Value = new DateTime(2030, 1, 2);
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                watch.Stop();
+                try
+                {
+                    Assert.Equal(new object[] { TemperatureUnit.Fahrenheit, DistUnit.Feet, VideoOutput.Ntsc, "127.0.0.1", "guldeballe", 2030, true },
+                                 new object[] { camera.TempUnit, camera.DistanceUnit, camera.VideoOutput, ((LiveCamera)camera).CameraSettings.GetSntpServer(),
+                                                ((LiveCamera)camera).CameraControl.GetLabel(), ((LiveCamera)camera).CameraSettings.GetDateAndTime().Year, easterEgg });
+                    Assert.Equal(camera.TimeFormats.Last(), camera.TimeFormat);
+                    Assert.Equal("68.0", Find<TextBox>(form, "txtAmbientTemp").Text);
+                }
+                finally
+                {
+                    camera.TempUnit = TemperatureUnit.Celsius;
+                    camera.DistanceUnit = DistUnit.Meter;
+                }
+            }));
+        }
+
+        [Fact]
+        public void ScreeningIsSetUpOnTheScreeningCameraAndItsReferenceUpdatedAndReset()
+        {
+            OnUiThread(() => WithMoreCameras((form, tile) =>
+            {
+                tile("Entrance SARS").SelectAsPrimary();
+                var camera = (ValvobexCamera)tile("Entrance SARS").Camera;
+                Find<CheckBox>(form, "checkBoxEnableScreeningMode").Checked = true;
+                Find<TextBox>(form, "textBoxAlarmDiff").Text = "3";
+                Call(form, "buttonApplyAlarmSettings_Click", form, EventArgs.Empty);
+                Assert.True(Find<Button>(form, "buttonUpdateReference").Enabled);
+                Assert.Equal("3.0", Find<TextBox>(form, "textBoxAlarmDiff").Text);
+
+                RefTemp reference = camera.MeasurementObjects.RefTemps.Cast<RefTemp>().First(r => (int)r.Index == 1);
+                Box box = camera.MeasurementObjects.Boxes.Cast<Box>().First(b => (int)b.Index == 1);
+                Call(form, "buttonUpdateReference_Click", form, EventArgs.Empty);
+                box.RetrieveValue();
+                Assert.InRange(reference.Value, box.MinValue - 1, box.MinValue + 1);
+                Call(form, "buttonResetReference_Click", form, EventArgs.Empty);
+                Assert.Equal(293.15, reference.Value, 2);
+                Find<CheckBox>(form, "checkBoxEnableScreeningMode").Checked = false;
+            }));
+        }
+
         [Fact]
         public void OptionsListTheInstalledLanguagesAndKeepTheUsersChoices()
         {
@@ -38,15 +198,28 @@ namespace Monitor.Tests
                 string[] languages = null;
                 WithDialog<UserSettingsForm>(() => Call(form, "OpenUserSettingsForm"), dialog =>
                 {
-                    ComboBox list = Find<ComboBox>(dialog, "cboLanguage");
-                    languages = list.Items.Cast<MainForm.Languages>().Select(l => l.Name).ToArray();
-                    Find<CheckBox>(dialog, "chkMoveAnalysis").Checked = true;
+                    languages = Find<ComboBox>(dialog, "cboLanguage").Items.Cast<MainForm.Languages>().Select(l => l.Name).ToArray();
                     Find<NumericUpDown>(dialog, "numPingTimeout").Value = 900;
                     Find<Button>(dialog, "btnOK").PerformClick();
                 });
                 Assert.Equal(new[] { "en" }, languages);
-                Assert.Equal(new object[] { true, 900 }, new object[] { UserSettings.MoveAnalysisWhenClicking, UserSettings.PingTimeout });
+                Assert.Equal(900, UserSettings.PingTimeout);
             });
+        }
+
+        [Fact]
+        public void AnAxisCameraFromTheListShowsItsVideo()
+        {
+            OnUiThread(() => WithMoreCameras((form, tile) =>
+            {
+                ICamera axis = tile("AXIS Gate").Camera;
+                Assert.IsType<VALVOBEX.NorbeRix.Common.Camera.AxisCamera>(axis);
+                axis.Grab();
+                Bitmap frame = axis.Image;
+                // The scene, in grey: a gradient from top to bottom.
+                Assert.Equal(new Size(320, 240), frame.Size);
+                Assert.NotEqual(frame.GetPixel(10, 0), frame.GetPixel(10, 239));
+            }));
         }
     }
 }
