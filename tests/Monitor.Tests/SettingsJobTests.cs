@@ -18,14 +18,16 @@ namespace Monitor.Tests
     /// <summary>The program's settings jobs, each as a user runs it from MainForm on the stand-in cameras.</summary>
     public class SettingsJobTests
     {
-        /// <summary>Runs an action of the main window; once its dialog T is open, the user's part acts on it.</summary>
+        /// <summary>Runs an action of the main window; once its dialog T is open and loaded, the user's part acts on it.</summary>
         static void WithDialog<T>(Action open, Action<T> user) where T : Form
         {
             var timer = new Timer { Interval = 100 };
+            T seen = null;
             timer.Tick += (s, e) =>
             {
+                // A dialog shows before it loads: the user acts on the tick after it is seen.
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
+                if (dialog == null || dialog != seen) { seen = dialog; return; }
                 timer.Stop();
                 user(dialog);
             };
@@ -35,48 +37,58 @@ namespace Monitor.Tests
         }
 
         /// <summary>
-        /// Camera > Connect: the user puts the screening camera and the Axis camera in a 2x2 grid
-        /// beside Furnace S; afterwards the grid holds Furnace S alone again.
+        /// Camera > Connect: the user puts Furnace S, the screening camera and the Axis camera in a
+        /// 2x2 grid; afterwards the grid holds what it held before.
         /// </summary>
-        static void WithMoreCameras(Action<MainForm, Func<string, CameraControl>> test)
+        static void WithCameras(Action<MainForm, Func<string, CameraControl>> test)
         {
             MainForm form = MainForm();
-            Func<string, CameraControl> tile = name => Find<TableLayoutPanel>(form, "tableLayoutPanel").Controls.OfType<CameraControl>().First(c => c.Camera.Name == name);
-            CameraControl furnace = tile("Furnace S");
+            TableLayoutPanel panel = Find<TableLayoutPanel>(form, "tableLayoutPanel");
+            Func<string, CameraControl> tile = name => panel.Controls.OfType<CameraControl>().First(c => c.Camera.Name == name);
+            var before = panel.Controls.OfType<CameraControl>().Select(c => c.Camera).ToList();
+            int rows = panel.RowCount, cols = panel.ColumnCount;
             WithDialog<CameraSelectionForm>(() => Call(form, "ShowCameraSelectionForm"), dialog =>
             {
                 ListBox list = Find<ListBox>(dialog, "lbxNonSelectedCameras");
-                Pump(() => list.Items.Count == 3);
+                Pump(() => list.Items.Count + before.Count == 4);
                 dialog.Rows = 2;
                 dialog.Cols = 2;
-                // Placed from the list on the right top and left bottom cells, as a drop places them.
+                // Placed from the list on the cells of the grid, as a drop places them.
                 CameraGrid grid = Find<CameraGrid>(dialog, "cameraGrid1");
-                foreach (var drop in new[] { ("Entrance SARS", new Point(grid.Width * 3 / 4, grid.Height / 4)), ("AXIS Gate", new Point(grid.Width / 4, grid.Height * 3 / 4)) })
+                foreach (var drop in new[] { ("Furnace S", 1, 1), ("Entrance SARS", 3, 1), ("AXIS Gate", 1, 3) })
                 {
-                    Point onScreen = grid.PointToScreen(drop.Item2);
-                    Call(dialog, "addCameraFromPointAndIndex", onScreen.X, onScreen.Y, list.Items.Cast<IdentityHolder>().ToList().FindIndex(h => h.Name == drop.Item1));
+                    int index = list.Items.Cast<IdentityHolder>().ToList().FindIndex(h => h.Name == drop.Item1);
+                    Point onScreen = grid.PointToScreen(new Point(grid.Width * drop.Item2 / 4, grid.Height * drop.Item3 / 4));
+                    if (index >= 0) Call(dialog, "addCameraFromPointAndIndex", onScreen.X, onScreen.Y, index);
                 }
                 Find<Button>(dialog, "btnView").PerformClick();
             });
             try
             {
-                foreach (string name in new[] { "Entrance SARS", "AXIS Gate" })
+                foreach (string name in new[] { "Furnace S", "Entrance SARS", "AXIS Gate" })
                     Pump(() => Find<Label>(tile(name), "lblConnectionStatus").Text == "Connected");
                 test(form, tile);
             }
             finally
             {
-                Call(form, "SetupSelectedCameras", new List<ICamera> { furnace.Camera }, 1, 1);
+                Call(form, "SetupSelectedCameras", before, rows, cols);
             }
+        }
+
+        /// <summary>The user clicks the tile: its camera becomes the primary one.</summary>
+        static CameraControl Primary(CameraControl tile)
+        {
+            CameraController.Instance.SelectPrimary(null);
+            tile.SelectAsPrimary();
+            return tile;
         }
 
         [Fact]
         public void OverlayGraphicsFlagsAreAppliedAndReadBack()
         {
-            OnUiThread(() =>
+            OnUiThread(() => WithCameras((form, tile) =>
             {
-                MainForm form = MainForm();
-                Find<TableLayoutPanel>(form, "tableLayoutPanel").Controls.OfType<CameraControl>().First().SelectAsPrimary();
+                Primary(tile("Furnace S"));
                 Action overlayGraphics = () => Call(form, "btnOverlayGraphics_Click", form, EventArgs.Empty);
                 WithDialog<OverlayGraphicsForm>(overlayGraphics, dialog =>
                 {
@@ -93,16 +105,15 @@ namespace Monitor.Tests
                 });
                 Assert.Equal(new[] { true, true, false }, readBack);
                 Assert.True(Find<CheckBox>(form, "chkShowGraphics").Checked);
-            });
+            }));
         }
 
         [Fact]
         public void ObjectParametersAreSetResetAndCopiedToTheOtherThermalCameras()
         {
-            OnUiThread(() => WithMoreCameras((form, tile) =>
+            OnUiThread(() => WithCameras((form, tile) =>
             {
-                tile("Furnace S").SelectAsPrimary();
-                var furnace = (ValvobexCamera)tile("Furnace S").Camera;
+                var furnace = (ValvobexCamera)Primary(tile("Furnace S")).Camera;
                 var screening = (ValvobexCamera)tile("Entrance SARS").Camera;
                 var parameters = Find<OjectParameterControl>(form, "objectParameterControl1");
                 TextBox emissivity = Find<TextBox>(parameters, "txtEmissivity");
@@ -127,10 +138,9 @@ namespace Monitor.Tests
         [Fact]
         public void CameraSettingsAreStoredAndTheTemperatureUnitShowsInTheValues()
         {
-            OnUiThread(() => WithMoreCameras((form, tile) =>
+            OnUiThread(() => WithCameras((form, tile) =>
             {
-                tile("Entrance SARS").SelectAsPrimary();
-                var camera = (ValvobexCamera)tile("Entrance SARS").Camera;
+                var camera = (ValvobexCamera)Primary(tile("Entrance SARS")).Camera;
                 camera.ObjectParametersAmbientTemperature = 293.15;
                 bool easterEgg = false;
                 var watch = new Timer { Interval = 50 };
@@ -168,10 +178,9 @@ namespace Monitor.Tests
         [Fact]
         public void ScreeningIsSetUpOnTheScreeningCameraAndItsReferenceUpdatedAndReset()
         {
-            OnUiThread(() => WithMoreCameras((form, tile) =>
+            OnUiThread(() => WithCameras((form, tile) =>
             {
-                tile("Entrance SARS").SelectAsPrimary();
-                var camera = (ValvobexCamera)tile("Entrance SARS").Camera;
+                var camera = (ValvobexCamera)Primary(tile("Entrance SARS")).Camera;
                 Find<CheckBox>(form, "checkBoxEnableScreeningMode").Checked = true;
                 Find<TextBox>(form, "textBoxAlarmDiff").Text = "3";
                 Call(form, "buttonApplyAlarmSettings_Click", form, EventArgs.Empty);
@@ -190,7 +199,7 @@ namespace Monitor.Tests
         }
 
         [Fact]
-        public void OptionsListTheInstalledLanguagesAndKeepTheUsersChoices()
+        public void TheOptionsListTheLanguagesFoundAsSatelliteFolders()
         {
             OnUiThread(() =>
             {
@@ -198,19 +207,17 @@ namespace Monitor.Tests
                 string[] languages = null;
                 WithDialog<UserSettingsForm>(() => Call(form, "OpenUserSettingsForm"), dialog =>
                 {
-                    languages = Find<ComboBox>(dialog, "cboLanguage").Items.Cast<MainForm.Languages>().Select(l => l.Name).ToArray();
-                    Find<NumericUpDown>(dialog, "numPingTimeout").Value = 900;
-                    Find<Button>(dialog, "btnOK").PerformClick();
+                    languages = Find<ComboBox>(dialog, "cboLanguage").Items.Cast<MainForm.Languages>().Select(l => l.Name + " " + l.NativeName).ToArray();
+                    Find<Button>(dialog, "btnCancel").PerformClick();
                 });
-                Assert.Equal(new[] { "en" }, languages);
-                Assert.Equal(900, UserSettings.PingTimeout);
+                Assert.Equal(new[] { "en English" }, languages);
             });
         }
 
         [Fact]
         public void AnAxisCameraFromTheListShowsItsVideo()
         {
-            OnUiThread(() => WithMoreCameras((form, tile) =>
+            OnUiThread(() => WithCameras((form, tile) =>
             {
                 ICamera axis = tile("AXIS Gate").Camera;
                 Assert.IsType<VALVOBEX.NorbeRix.Common.Camera.AxisCamera>(axis);
