@@ -37,14 +37,18 @@ namespace Monitor.Tests
                 Func<string, bool> logged = type => log.Items.Cast<ListViewItem>().Any(i => i.Text == type && i.SubItems[3].Text.StartsWith("#1 Spot 1"));
 
                 // Alarm 1 is set (inactive) to spot 1 above -100 °C with beep and flash, then activated from the context menu.
+                // A threshold below absolute zero is refused first, and the dialog stays open to correct it.
+                string refused = null;
                 Edit(form, 0, f =>
                 {
                     Find<ComboBox>(f, "cboFunction").SelectedIndex = 0; // Spot 1
                     Find<ComboBox>(f, "cboCondition").SelectedIndex = 0; // Above
-                    Find<TextBox>(f, "txtThresholdTemp").Text = "-100";
+                    Find<TextBox>(f, "txtThresholdTemp").Text = "-300";
                     Find<CheckBox>(f, "chkActionBeep").Checked = Find<CheckBox>(f, "chkActionFlash").Checked = true;
                     Find<CheckBox>(f, "chkActivate").Checked = false;
-                });
+                    refused = Message(Find<Button>(f, "btnOK").PerformClick);
+                }, f => Find<TextBox>(f, "txtThresholdTemp").Text = "-100");
+                Assert.StartsWith(Text("THRESHOLDTEMP_OUT_OF_RANGE").Split('{')[0], refused);
                 Call(form, "contextMenuAlarms_Opening", form, new CancelEventArgs());
                 ((ToolStripMenuItem)Field(form, "activeAlarmToolStripMenuItem")).PerformClick();
                 Pump(() => logged(Text("EVENTLOG_TYPE_ALARM_ON")));
@@ -171,11 +175,13 @@ namespace Monitor.Tests
             return form;
         }
 
-        /// <summary>Edits an alarm of the list through the main window's Edit button: the dialog is changed and its OK clicked.</summary>
-        static void Edit(MainForm form, int alarm, Action<AlarmForm> change)
+        /// <summary>Edits an alarm of the list through the main window's Edit button: the dialog is changed and its OK clicked.
+        /// A correction, where given, is made once the dialog has handled the first OK.</summary>
+        static void Edit(MainForm form, int alarm, Action<AlarmForm> change, Action<AlarmForm> correction = null)
         {
             Find<ListBox>(form, "lbAlarms").SelectedIndex = alarm;
-            WhenOpen<AlarmForm>(f => { change(f); Find<Button>(f, "btnOK").PerformClick(); });
+            Action<AlarmForm> ok = f => Find<Button>(f, "btnOK").PerformClick();
+            WhenOpen<AlarmForm>(f => { change(f); if (correction == null) ok(f); else WhenOpen<AlarmForm>(correction + ok); });
             Call(form, "btnEditAlarm_Click", form, EventArgs.Empty);
         }
 

@@ -117,7 +117,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         }
 
         /// <summary>
-        /// The OK button's DialogResult is OK, so the dialog closes unless this handler resets it.
+        /// The dialog closes with OK only when the values pass; a rejected value keeps it open (the
+        /// button itself carries no DialogResult: under Mono that closes the dialog whatever the
+        /// handler sets afterwards).
         /// Tab index 0, 1 and 2 map to measurement function, digital input and temperature sensor,
         /// in the order the tabs are added.
         /// </summary>
@@ -154,10 +156,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 _alarm.active = chkActivate.Checked;
             }
 
-            if (!ok)
+            if (ok)
             {
-                // Setting None keeps the dialog open so the user can correct the focused field.
-                this.DialogResult = DialogResult.None;
+                this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -1509,7 +1510,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(275, 382);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
