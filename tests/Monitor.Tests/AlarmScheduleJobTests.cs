@@ -67,6 +67,7 @@ namespace Monitor.Tests
                 Assert.IsType<DigitalInputAlarm>(((LiveCamera)tile.Camera).Alarms.AlarmList[0]);
                 Assert.Equal(1, StandInCamera.Find("127.0.0.11").Get("Alarms.1.MonitoringType", 0));
                 tile.AckAlarm();
+                UserSettings.SoundFile = string.Empty;
             });
         }
 
