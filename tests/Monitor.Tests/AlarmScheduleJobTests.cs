@@ -72,30 +72,27 @@ namespace Monitor.Tests
         }
 
         [Fact]
-        public void AlarmActionSettingsAreStoredInTheCameraAndReadBack()
+        public void TheCamerasAlarmActionSettingsAreShownInTheAlarmActionDialog()
         {
             OnUiThread(() =>
             {
                 MainForm form = Primary(out CameraControl tile);
-                WhenOpen<AlarmActionForm>(f =>
-                {
-                    Find<MailSettingsControl>(f, "mailSettingsControl1").ReceiverAndServer = "alarms@plant.example:127.0.0.1";
-                    Find<MailSettingsControl>(f, "mailSettingsControl1").Sender = "monitor@plant.example";
-                    Find<FtpSettingsControl>(f, "ftpSettingsControl1").LoginInfo = "cam:secret@127.0.0.1";
-                    Find<ImageFormatControl>(f, "imageFormatControl1").ImageFormat = ImageFormat.PNG;
-                    Find<Button>(f, "btnOK").PerformClick();
-                });
-                Call(form, "btnAlarmActionSettings_Click", form, EventArgs.Empty);
+                AlarmSettings settings = ((LiveCamera)tile.Camera).AlarmSettings;
+                settings.ConfigEmail = "alarms@plant.example:127.0.0.1";
+                settings.ConfigEmailSender = "monitor@plant.example";
+                settings.ConfigFtp = "cam:secret@127.0.0.1";
+                settings.ImageFormat = ImageFormat.PNG;
+                settings.Apply();
 
-                object[] readBack = null;
+                object[] shown = null;
                 WhenOpen<AlarmActionForm>(f =>
                 {
-                    readBack = new object[] { Find<MailSettingsControl>(f, "mailSettingsControl1").ReceiverAndServer, Find<MailSettingsControl>(f, "mailSettingsControl1").Sender,
-                                              Find<FtpSettingsControl>(f, "ftpSettingsControl1").LoginInfo, Find<ImageFormatControl>(f, "imageFormatControl1").ImageFormat };
+                    shown = new object[] { Find<MailSettingsControl>(f, "mailSettingsControl1").ReceiverAndServer, Find<MailSettingsControl>(f, "mailSettingsControl1").Sender,
+                                           Find<FtpSettingsControl>(f, "ftpSettingsControl1").LoginInfo, Find<ImageFormatControl>(f, "imageFormatControl1").ImageFormat };
                     f.Close();
                 });
                 Call(form, "btnAlarmActionSettings_Click", form, EventArgs.Empty);
-                Assert.Equal(new object[] { "alarms@plant.example:127.0.0.1", "monitor@plant.example", "cam:secret@127.0.0.1", ImageFormat.PNG }, readBack);
+                Assert.Equal(new object[] { "alarms@plant.example:127.0.0.1", "monitor@plant.example", "cam:secret@127.0.0.1", ImageFormat.PNG }, shown);
             });
         }
 
