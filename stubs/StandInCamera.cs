@@ -1,7 +1,8 @@
 // Stand-in for the thermal cameras themselves (devices that can't be had here). Each camera is an
 // entry of StandInCameras.xml beside this assembly, on a loopback address. It keeps every value
 // written to it and returns it on read, and its scene is a plain temperature field in Kelvin
-// computed from pixel position and time; frames are that field drawn through the chosen palette.
+// computed from pixel position and time; frames are that field drawn through the chosen palette,
+// an active isotherm colouring the pixels in its range.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -109,13 +110,14 @@ namespace Stubs
             var bmp = new Bitmap(Width, Height, PixelFormat.Format24bppRgb);
             var data = bmp.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.WriteOnly, bmp.PixelFormat);
             var row = new byte[data.Stride];
+            Func<double, Color?> isotherm = IsothermColour();
             for (int y = 0; y < Height; y++)
             {
                 for (int x = 0; x < Width; x++)
                 {
                     double f = span <= 0 ? 0.5 : (Temperature(x, y) - (level - span / 2)) / span;
                     f = Math.Max(0, Math.Min(1, reversed ? 1 - f : f));
-                    Color c = Colour(palette, f);
+                    Color c = isotherm?.Invoke(Temperature(x, y)) ?? Colour(palette, f);
                     row[3 * x] = c.B; row[3 * x + 1] = c.G; row[3 * x + 2] = c.R;
                 }
                 System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
@@ -247,6 +249,23 @@ namespace Stubs
             Action<string> listeners = alarmListeners_;
             if (listeners != null)
                 foreach (string message in messages) listeners(message);
+        }
+
+        /// <summary>The colour the frames give a temperature: the first active isotherm's where it lies in its range (as InIsotherm); null while none is active.</summary>
+        Func<double, Color?> IsothermColour()
+        {
+            for (int id = 1; id <= Slots; id++)
+            {
+                string key = "Isotherms." + id + ".";
+                if (!Get(key + "Active", false)) continue;
+                int type = Get(key + "Type", 1);
+                double low = Get(key + "LimitLow", 300.0), upper = Get(key + "LimitUpper", 310.0);
+                string name = IsothermColors.Split(' ').ElementAtOrDefault(Get(key + "Color", 0));
+                if (name == null) return null;
+                Color colour = Color.FromName(name);
+                return t => (type == 0 ? t < upper : type == 1 ? t > upper : t >= low && t <= upper) ? colour : (Color?)null;
+            }
+            return null;
         }
     }
 }
