@@ -167,7 +167,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 
         private void GridEditorForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            UserCall(() => gridEditorSurface1.DisposeObjects());
         }
 
         #region Settings
@@ -518,6 +517,10 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             {
                 components.Dispose();
             }
+            // The surface's pens and image go with the form, not at FormClosed: under Mono a modal
+            // form is closed as soon as OK sets its DialogResult, before OK's Click applies the mask.
+            if (disposing)
+                UserCall(() => gridEditorSurface1.DisposeObjects());
             base.Dispose(disposing);
         }
 
