@@ -253,6 +253,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                                     IAlarm alarm1 = (IAlarm)alarm;
                                     alarm1.Active = false;
                                     alarm1.Apply();
+                                    _primarySelectedCameraControl.UpdateAlarmListTable(alarm1);
                                 }
                             }
                         }
