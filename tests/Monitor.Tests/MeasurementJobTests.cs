@@ -208,12 +208,15 @@ namespace Monitor.Tests
                     Find<CheckBox>(isotherm, "chkShowISo").Checked = true;
                     Find<Button>(isotherm, "btnOK").PerformClick();
                 });
-                Assert.Equal(new object[] { true, 2, 285.0, 295.0, 1 },
-                             new object[] { Furnace.Get("Isotherms.1.Active", false), Furnace.Get("Isotherms.1.Type", -1), Math.Round(Furnace.Get("Isotherms.1.LimitLow", 0.0), 1), Math.Round(Furnace.Get("Isotherms.1.LimitUpper", 0.0), 1), Furnace.Get("Isotherms.1.Color", -1) });
-
+                var applied = new object[] { Furnace.Get("Isotherms.1.Active", false), Furnace.Get("Isotherms.1.Type", -1), Math.Round(Furnace.Get("Isotherms.1.LimitLow", 0.0), 1), Math.Round(Furnace.Get("Isotherms.1.LimitUpper", 0.0), 1), Furnace.Get("Isotherms.1.Color", -1) };
                 Pump(() => false, 0.5); // the next frames
                 tile.Camera.Grab();
-                var frame = (Bitmap)tile.Camera.Image;
+                var frame = (Bitmap)tile.Camera.Image.Clone();
+                var shown = (Isotherm)Select(form, "Isotherm 1");
+                shown.Active = false; // the other tests' frames are the palette's
+                shown.Apply();
+
+                Assert.Equal(new object[] { true, 2, 285.0, 295.0, 1 }, applied);
                 Assert.Equal(new[] { Color.Green.ToArgb(), Color.Green.ToArgb() }, new[] { frame.GetPixel(5, 5).ToArgb(), frame.GetPixel(315, 10).ToArgb() });
                 Assert.NotEqual(Color.Green.ToArgb(), frame.GetPixel(5, 235).ToArgb());
             });
