@@ -18,7 +18,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 {
     public partial class MainForm : BaseForm
     {
-        private const string REGKEY_MONITOR = @"SOFTWARE\VALVOBEX Systems\Monitor";
+        internal const string REGKEY_MONITOR = @"SOFTWARE\VALVOBEX Systems\Monitor";
         private const uint WM_SYSCOMMAND = 274;
         private const uint SC_SCREENSAVE = 61760;
 

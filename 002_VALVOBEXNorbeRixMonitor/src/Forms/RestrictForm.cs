@@ -13,8 +13,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
     /// </summary>
     public class RestrictForm : System.Windows.Forms.Form
     {
-        internal const string REGKEY_MONITOR = @"SOFTWARE\VALVOBEX Systems\Monitor";
-
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lblPassword;
         private System.Windows.Forms.TextBox txtPassword;
@@ -70,7 +68,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             {
                 try
                 {
-                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(REGKEY_MONITOR))
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(MainForm.REGKEY_MONITOR))
                     {
                         key.SetValue("data", Hash(txtPassword.Text), RegistryValueKind.Binary);
                     }

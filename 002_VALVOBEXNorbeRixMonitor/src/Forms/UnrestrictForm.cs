@@ -37,7 +37,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RestrictForm.REGKEY_MONITOR, true))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(MainForm.REGKEY_MONITOR, true))
             {
                 byte[] data = key == null ? null : key.GetValue("data") as byte[];
                 if (data != null && data.Length > 0 && !data.SequenceEqual(RestrictForm.Hash(txtPassword.Text)))
