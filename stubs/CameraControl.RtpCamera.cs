@@ -52,8 +52,7 @@ internal static unsafe partial class Module1
             if (camera->Camera >= 0 && camera->Paused == 0)
             {
                 StandInCamera source = StandInCamera.All[camera->Camera];
-                using (Bitmap frame = source.Frame(source.Get("CameraControl.Palette", 0), source.Get("CameraControl.Level", 310.0),
-                    source.Get("CameraControl.Span", 40.0), source.Get("CameraControl.PaletteReversed", false)))
+                using (Bitmap frame = source.LiveFrame())
                 {
                     BitmapData data = frame.LockBits(new Rectangle(0, 0, frame.Width, frame.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                     int stride = (frame.Width * 3 + 3) & ~3;

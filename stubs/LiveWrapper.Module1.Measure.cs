@@ -88,8 +88,7 @@ internal unsafe partial class Module1
     /// <summary>The current frame, drawn with the camera control's palette, level and span.</summary>
     internal static Bitmap LiveCameraGrab(SWPlatform.Live.LiveCamera* camera)
     {
-        StandInCamera c = Camera(camera);
-        return c.Frame(c.Get("CameraControl.Palette", 0), c.Get("CameraControl.Level", 310.0), c.Get("CameraControl.Span", 40.0), c.Get("CameraControl.PaletteReversed", false));
+        return Camera(camera).LiveFrame();
     }
 
     /// <summary>The commander of a connection, with its nine facilities and the six measurement objects.</summary>

@@ -13,9 +13,8 @@ using Stubs;
 
 internal unsafe partial class Module1
 {
-    static StandInCamera SettingsCamera(void* p) => StandInCamera.All[*(int*)p];
-    static T SettingGet<T>(void* p, string key, T defaultValue) => SettingsCamera(p).Get(key, defaultValue);
-    static void SettingSet(void* p, string key, object value) => SettingsCamera(p).Set(key, value);
+    static T SettingGet<T>(void* p, string key, T defaultValue) => Camera(p).Get(key, defaultValue);
+    static void SettingSet(void* p, string key, object value) => Camera(p).Set(key, value);
 
     // CameraControl. Level and span (Kelvin), palette and reversed are what frames are drawn with;
     // the scale limits are the ends of that span.
@@ -23,7 +22,7 @@ internal unsafe partial class Module1
     internal static void CameraControlAutoAdjust(CameraControl* p)
     {
         double min, max, average;
-        SettingsCamera(p).Measure(0, 0, StandInCamera.Width, StandInCamera.Height, out min, out max, out average);
+        Camera(p).Measure(0, 0, StandInCamera.Width, StandInCamera.Height, out min, out max, out average);
         SettingSet(p, "CameraControl.Level", (min + max) / 2);
         SettingSet(p, "CameraControl.Span", max - min);
     }
@@ -65,7 +64,7 @@ internal unsafe partial class Module1
     internal static string CameraControlGetTemperatureRanges(CameraControl* p) => "253.15;393.15 273.15;773.15";
     internal static void CameraControlSetTemperatureRange(CameraControl* p, int index) => SettingSet(p, "CameraControl.TemperatureRange", index);
     internal static int CameraControlGetTemperatureRange(CameraControl* p) => SettingGet(p, "CameraControl.TemperatureRange", 0);
-    internal static string CameraControlGetLabel(CameraControl* p) => SettingGet(p, "CameraControl.Label", SettingsCamera(p).Name);
+    internal static string CameraControlGetLabel(CameraControl* p) => SettingGet(p, "CameraControl.Label", Camera(p).Name);
     internal static void CameraControlSetLabel(CameraControl* p, string label) => SettingSet(p, "CameraControl.Label", label);
 
     /// <summary>
@@ -75,7 +74,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CameraControlSaveImage(CameraControl* p)
     {
-        StandInCamera camera = SettingsCamera(p);
+        StandInCamera camera = Camera(p);
         int format = CameraSettingsGetImageFormat((CameraSettings*)p);
         var stream = new MemoryStream();
         if (format >= 3)
@@ -101,7 +100,7 @@ internal unsafe partial class Module1
 
     // CameraSettings. The camera's clock runs at an offset from this machine's; CommitDateAndTime
     // sets it from the parts set before.
-    internal static string CameraSettingsGetSystemName(CameraSettings* p) => SettingsCamera(p).Model;
+    internal static string CameraSettingsGetSystemName(CameraSettings* p) => Camera(p).Model;
     internal static string CameraSettingsGetVideoSizes(CameraSettings* p) => StandInCamera.Width + ";" + StandInCamera.Height + " " + StandInCamera.Width / 2 + ";" + StandInCamera.Height / 2;
     internal static void CameraSettingsSetVideoSize(CameraSettings* p, int index) => SettingSet(p, "CameraSettings.VideoSize", index);
     internal static int CameraSettingsGetVideoSize(CameraSettings* p) => SettingGet(p, "CameraSettings.VideoSize", 0);
@@ -171,7 +170,7 @@ internal unsafe partial class Module1
     internal static void CameraSettingsTrigSetRef(CameraSettings* p)
     {
         int[] results = { 0, 2, 1, 3, 4 };
-        double value = SettingsCamera(p).MeasureFunction(CameraSettingsGetFuncType(p) == 0 ? 1 : 0, CameraSettingsGetFuncId(p), results[CameraSettingsGetFuncResType(p)]);
+        double value = Camera(p).MeasureFunction(CameraSettingsGetFuncType(p) == 0 ? 1 : 0, CameraSettingsGetFuncId(p), results[CameraSettingsGetFuncResType(p)]);
         SettingSet(p, "RefTemps." + CameraSettingsGetRefTempId(p) + ".Value", value);
     }
     internal static void CameraSettingsTrigResetRef(CameraSettings* p) => SettingSet(p, "RefTemps." + CameraSettingsGetRefTempId(p) + ".Value", 293.15);
@@ -190,7 +189,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CameraSettingsSetDefaultSarsConfig(CameraSettings* p)
     {
-        StandInCamera camera = SettingsCamera(p);
+        StandInCamera camera = Camera(p);
         CameraSettingsSetFuncType(p, 0);
         CameraSettingsSetFuncId(p, 1);
         CameraSettingsSetFuncResType(p, 1);
@@ -209,10 +208,10 @@ internal unsafe partial class Module1
         camera.Set("Isotherms.1.Active", true);
         SettingSet(p, "CameraSettings.IsoIndication", true);
     }
-    internal static string CameraSettingsGetConfkitVersion(CameraSettings* p) => SettingsCamera(p).ConfKit;
+    internal static string CameraSettingsGetConfkitVersion(CameraSettings* p) => Camera(p).ConfKit;
     internal static string CameraSettingsGetAppkitVersion(CameraSettings* p) => SettingGet(p, "CameraSettings.AppkitVersion", "1.0");
     internal static bool CameraSettingsGetIsoIndication(CameraSettings* p) => SettingGet(p, "CameraSettings.IsoIndication", false);
-    internal static bool CameraSettingsSupportsIsoIndication(CameraSettings* p) => SettingsCamera(p).ConfKit.Contains("SARS");
+    internal static bool CameraSettingsSupportsIsoIndication(CameraSettings* p) => Camera(p).ConfKit.Contains("SARS");
 
     // Scheduling: per measurement slot "Scheduling.Measurement.<index>.*", per day
     // "Scheduling.<DAY>.*" (start, stop as "HH:mm", interval as "hours:minutes"); mail and FTP
@@ -323,7 +322,7 @@ internal unsafe partial class Module1
     // IPSettings: the camera's network setup, as last set (its own address and MAC otherwise).
     internal static bool IPSettingsGet(IPSettings* p, VALVOBEX.LiveWrapper.IPInfo info)
     {
-        StandInCamera camera = SettingsCamera(p);
+        StandInCamera camera = Camera(p);
         info.Name = camera.Get("IPSettings.Name", camera.Name);
         info.MACAddress = camera.Mac;
         info.UseAutomaticIPAddress = camera.Get("IPSettings.UseAutomaticIPAddress", false);
@@ -336,7 +335,7 @@ internal unsafe partial class Module1
     }
     internal static bool IPSettingsSet(IPSettings* p, VALVOBEX.LiveWrapper.IPInfo info)
     {
-        StandInCamera camera = SettingsCamera(p);
+        StandInCamera camera = Camera(p);
         camera.Set("IPSettings.Name", info.Name);
         camera.Set("IPSettings.UseAutomaticIPAddress", info.UseAutomaticIPAddress);
         camera.Set("IPSettings.IPAddress", info.IPAddress);

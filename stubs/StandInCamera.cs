@@ -81,20 +81,30 @@ namespace Stubs
         /// <summary>The scene: a warm spot drifting slowly over a gradient, 290 K to about 340 K.</summary>
         public double Temperature(int x, int y)
         {
+            return Field()(x, y);
+        }
+
+        /// <summary>The scene at this moment, as a function of pixel position.</summary>
+        Func<int, int, double> Field()
+        {
             double t = (DateTime.Now - DateTime.Today).TotalSeconds / 20.0;
             double cx = Width / 2 + Width / 4 * Math.Cos(t), cy = Height / 2 + Height / 4 * Math.Sin(t);
-            double d2 = ((x - cx) * (x - cx) + (y - cy) * (y - cy)) / 1600.0;
-            return 290.0 + 20.0 * y / Height + 30.0 * Math.Exp(-d2);
+            return (x, y) =>
+            {
+                double d2 = ((x - cx) * (x - cx) + (y - cy) * (y - cy)) / 1600.0;
+                return 290.0 + 20.0 * y / Height + 30.0 * Math.Exp(-d2);
+            };
         }
 
         /// <summary>Minimum, maximum and average of the field over a rectangle (clipped to the image).</summary>
         public void Measure(int x, int y, int w, int h, out double min, out double max, out double average)
         {
             min = double.MaxValue; max = double.MinValue; double sum = 0; int n = 0;
+            Func<int, int, double> field = Field();
             for (int j = Math.Max(0, y); j < Math.Min(Height, y + Math.Max(1, h)); j++)
                 for (int i = Math.Max(0, x); i < Math.Min(Width, x + Math.Max(1, w)); i++)
                 {
-                    double v = Temperature(i, j);
+                    double v = field(i, j);
                     min = Math.Min(min, v); max = Math.Max(max, v); sum += v; n++;
                 }
             average = n > 0 ? sum / n : 0;
@@ -111,19 +121,27 @@ namespace Stubs
             var data = bmp.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.WriteOnly, bmp.PixelFormat);
             var row = new byte[data.Stride];
             Func<double, Color?> isotherm = IsothermColour();
+            Func<int, int, double> field = Field();
             for (int y = 0; y < Height; y++)
             {
                 for (int x = 0; x < Width; x++)
                 {
-                    double f = span <= 0 ? 0.5 : (Temperature(x, y) - (level - span / 2)) / span;
+                    double v = field(x, y);
+                    double f = span <= 0 ? 0.5 : (v - (level - span / 2)) / span;
                     f = Math.Max(0, Math.Min(1, reversed ? 1 - f : f));
-                    Color c = isotherm?.Invoke(Temperature(x, y)) ?? Colour(palette, f);
+                    Color c = isotherm?.Invoke(v) ?? Colour(palette, f);
                     row[3 * x] = c.B; row[3 * x + 1] = c.G; row[3 * x + 2] = c.R;
                 }
                 System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
             }
             bmp.UnlockBits(data);
             return bmp;
+        }
+
+        /// <summary>A frame drawn with the camera control's palette, level, span and reversal, as the camera shows it.</summary>
+        public Bitmap LiveFrame()
+        {
+            return Frame(Get("CameraControl.Palette", 0), Get("CameraControl.Level", 310.0), Get("CameraControl.Span", 40.0), Get("CameraControl.PaletteReversed", false));
         }
 
         /// <summary>Stores a file in the camera (as its image save does); the camera then serves it over FTP.</summary>
@@ -181,26 +199,33 @@ namespace Stubs
             if (result == 2) return min;
             if (result < 4) return average;
             var t = new List<double>();
+            Func<int, int, double> field = Field();
             for (int j = r.Top; j < r.Bottom; j++)
-                for (int i = r.Left; i < r.Right; i++) t.Add(Temperature(i, j));
+                for (int i = r.Left; i < r.Right; i++) t.Add(field(i, j));
             t.Sort();
             if (result == 4) return Math.Sqrt(t.Sum(v => (v - average) * (v - average)) / t.Count);
             if (result == 5) return t[t.Count / 2];
-            return 100.0 * t.Count(InIsotherm) / t.Count;
+            string isotherm;
+            Func<double, bool> inIsotherm = InIsotherm(out isotherm);
+            return 100.0 * (inIsotherm == null ? 0 : t.Count(inIsotherm)) / t.Count;
         }
 
-        /// <summary>Whether a temperature lies in the range of the first active isotherm (type 0 below, 1 above the upper limit, 2 between the limits).</summary>
-        bool InIsotherm(double t)
+        /// <summary>
+        /// Whether a temperature lies in the range of the first active isotherm (type 0 below, 1 above
+        /// the upper limit, 2 between the limits), and that isotherm's key; null while none is active.
+        /// </summary>
+        Func<double, bool> InIsotherm(out string key)
         {
             for (int id = 1; id <= Slots; id++)
             {
-                string key = "Isotherms." + id + ".";
+                key = "Isotherms." + id + ".";
                 if (!Get(key + "Active", false)) continue;
                 int type = Get(key + "Type", 1);
                 double low = Get(key + "LimitLow", 300.0), upper = Get(key + "LimitUpper", 310.0);
-                return type == 0 ? t < upper : type == 1 ? t > upper : t >= low && t <= upper;
+                return t => type == 0 ? t < upper : type == 1 ? t > upper : t >= low && t <= upper;
             }
-            return false;
+            key = null;
+            return null;
         }
 
         Action<string> alarmListeners_;
@@ -254,18 +279,13 @@ namespace Stubs
         /// <summary>The colour the frames give a temperature: the first active isotherm's where it lies in its range (as InIsotherm); null while none is active.</summary>
         Func<double, Color?> IsothermColour()
         {
-            for (int id = 1; id <= Slots; id++)
-            {
-                string key = "Isotherms." + id + ".";
-                if (!Get(key + "Active", false)) continue;
-                int type = Get(key + "Type", 1);
-                double low = Get(key + "LimitLow", 300.0), upper = Get(key + "LimitUpper", 310.0);
-                string name = IsothermColors.Split(' ').ElementAtOrDefault(Get(key + "Color", 0));
-                if (name == null) return null;
-                Color colour = Color.FromName(name);
-                return t => (type == 0 ? t < upper : type == 1 ? t > upper : t >= low && t <= upper) ? colour : (Color?)null;
-            }
-            return null;
+            string key;
+            Func<double, bool> inIsotherm = InIsotherm(out key);
+            if (inIsotherm == null) return null;
+            string name = IsothermColors.Split(' ').ElementAtOrDefault(Get(key + "Color", 0));
+            if (name == null) return null;
+            Color colour = Color.FromName(name);
+            return t => inIsotherm(t) ? colour : (Color?)null;
         }
     }
 }
