@@ -165,10 +165,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
            
         }
 
-        private void GridEditorForm_FormClosed(object sender, FormClosedEventArgs e)
-        {
-        }
-
         #region Settings
 
         /// <summary>
@@ -663,7 +659,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             this.ShowInTaskbar = false;
             this.Load += new System.EventHandler(this.GridEditorForm_Load);
             this.Shown += new System.EventHandler(this.GridEditorForm_Shown);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.GridEditorForm_FormClosed);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GridEditorForm_FormClosing);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
