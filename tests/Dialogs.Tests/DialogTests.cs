@@ -19,21 +19,6 @@ namespace Dialogs.Tests
     /// <summary>002's dialogs, each opened as the program opens it, on the stand-in cameras.</summary>
     public class DialogTests
     {
-        /// <summary>Hands the dialog of type T to the user's hand once it shows (from within its modal loop).</summary>
-        static void WhenShown<T>(Action<T> user) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog != null) { timer.Dispose(); user(dialog); }
-            };
-            timer.Start();
-        }
-
-        static T Field<T>(object target, string name) =>
-            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-
         /// <summary>The main window with its camera connected and chosen as the primary one.</summary>
         static MainForm WithPrimaryCamera(out CameraControl tile)
         {
@@ -68,7 +53,7 @@ namespace Dialogs.Tests
                 Box box = objects.Items.OfType<Box>().First();
                 objects.SelectedItem = box;
 
-                WhenShown<AreaForm>(dialog =>
+                WhenOpen<AreaForm>(dialog =>
                 {
                     Find<TextBox>(dialog, "txtX").Text = "20";
                     Find<TextBox>(dialog, "txtY").Text = "10";
@@ -92,7 +77,7 @@ namespace Dialogs.Tests
             OnUiThread(() =>
             {
                 MainForm form = WithPrimaryCamera(out CameraControl tile);
-                WhenShown<AlarmActionForm>(dialog =>
+                WhenOpen<AlarmActionForm>(dialog =>
                 {
                     Find<FtpSettingsControl>(dialog, "ftpSettingsControl1").LoginInfo = "alarm:pw@127.0.0.1";
                     Find<ImageFormatControl>(dialog, "imageFormatControl1").ImageFormat = ImageFormat.PNG;
@@ -123,23 +108,23 @@ namespace Dialogs.Tests
                     if (dialog.Visible && dialog.DialogResult == DialogResult.None) { refused = Find<Label>(dialog, "lblMessage").Text; dialog.Close(); }
                 };
 
-                WhenShown<RestrictForm>(dialog => answer(dialog, "secret", "secrets"));
+                WhenOpen<RestrictForm>(dialog => answer(dialog, "secret", "secrets"));
                 Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.False(locked());
                 Assert.False(string.IsNullOrEmpty(refused));
 
-                WhenShown<RestrictForm>(dialog => answer(dialog, "secret", "secret"));
+                WhenOpen<RestrictForm>(dialog => answer(dialog, "secret", "secret"));
                 Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.True(locked());
                 Assert.NotEmpty(stored());
 
                 refused = null;
-                WhenShown<UnrestrictForm>(dialog => answer(dialog, "wrong", null));
+                WhenOpen<UnrestrictForm>(dialog => answer(dialog, "wrong", null));
                 Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.True(locked());
                 Assert.False(string.IsNullOrEmpty(refused));
 
-                WhenShown<UnrestrictForm>(dialog => answer(dialog, "secret", null));
+                WhenOpen<UnrestrictForm>(dialog => answer(dialog, "secret", null));
                 Call(form, "restrictPermissionToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.False(locked());
                 Assert.Null(stored());
@@ -156,7 +141,7 @@ namespace Dialogs.Tests
                     selection.Show();
                     ListBox list = Find<ListBox>(selection, "lbxNonSelectedCameras");
 
-                    WhenShown<AddCameraForm>(dialog =>
+                    WhenOpen<AddCameraForm>(dialog =>
                     {
                         Find<TextBox>(dialog, "txtIPAddress").Text = "127.0.0.12";
                         Find<ComboBox>(dialog, "cboType").SelectedItem = CameraType.A320G;
@@ -189,7 +174,7 @@ namespace Dialogs.Tests
 
                 using (var list = new SelectedCameraListForm(true, "copy", true, null, true, cameras))
                 {
-                    WhenShown<SelectedCameraListForm>(dialog =>
+                    WhenOpen<SelectedCameraListForm>(dialog =>
                     {
                         Find<ListView>(dialog, "lvCameras").Items[2].Checked = false;
                         Find<Button>(dialog, "btnOK").PerformClick();
@@ -209,7 +194,7 @@ namespace Dialogs.Tests
             {
                 MainForm form = MainForm();
                 bool reconnect = UserSettings.AutoReconnect;
-                WhenShown<UserSettingsForm>(dialog =>
+                WhenOpen<UserSettingsForm>(dialog =>
                 {
                     Find<CheckBox>(dialog, "chkAutoReconnect").Checked = !reconnect;
                     Find<NumericUpDown>(dialog, "numPingTimeout").Value = 900;
@@ -229,7 +214,7 @@ namespace Dialogs.Tests
             {
                 MainForm form = MainForm();
                 string version = null;
-                WhenShown<AboutForm>(dialog => { version = Find<Label>(dialog, "lblVersion").Text; Find<Button>(dialog, "btnClose").PerformClick(); });
+                WhenOpen<AboutForm>(dialog => { version = Find<Label>(dialog, "lblVersion").Text; Find<Button>(dialog, "btnClose").PerformClick(); });
                 Call(form, "OpenAboutForm");
                 Assert.EndsWith(typeof(MainForm).Assembly.GetName().Version.ToString(), version);
 

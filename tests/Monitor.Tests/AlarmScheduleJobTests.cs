@@ -50,12 +50,12 @@ namespace Monitor.Tests
                 }, f => Find<TextBox>(f, "txtThresholdTemp").Text = "-100");
                 Assert.StartsWith(Text("THRESHOLDTEMP_OUT_OF_RANGE").Split('{')[0], refused);
                 Call(form, "contextMenuAlarms_Opening", form, new CancelEventArgs());
-                ((ToolStripMenuItem)Field(form, "activeAlarmToolStripMenuItem")).PerformClick();
+                Field<ToolStripMenuItem>(form, "activeAlarmToolStripMenuItem").PerformClick();
                 Pump(() => logged(Text("EVENTLOG_TYPE_ALARM_ON")));
                 TableLayoutPanel frame = Find<TableLayoutPanel>(tile, "tableLayoutPanel2");
                 Pump(() => frame.BackColor == Color.Red, 3);
                 Assert.Equal(new object[] { true, Color.Red, UserSettings.SoundFile },
-                             new object[] { logged(Text("EVENTLOG_TYPE_ALARM_ON")), frame.BackColor, ((System.Media.SoundPlayer)Field(tile, "_myPlayer")).SoundLocation });
+                             new object[] { logged(Text("EVENTLOG_TYPE_ALARM_ON")), frame.BackColor, Field<System.Media.SoundPlayer>(tile, "_myPlayer").SoundLocation });
 
                 // Set above anything the scene reaches, it clears.
                 Edit(form, 0, f => Find<TextBox>(f, "txtThresholdTemp").Text = "1000");
@@ -139,7 +139,7 @@ namespace Monitor.Tests
                 Call(form, "OpenScheduleForm");
                 Assert.Equal(new[] { Text("EMAIL_SERVER_SENDER_RECEIVER_REQUIRED"), Text("FTP_INFO_REQUIRED"),
                                      string.Format(Text("TOO_MANY_MEASUREMENT_OBJECTS_MAX_X"), 5), Text("SCHEDULE_SAVED") },
-                             messages.Concat(new[] { ((ToolStripItem)Field(form, "lblStatusMsg")).Text }));
+                             messages.Concat(new[] { Field<ToolStripItem>(form, "lblStatusMsg").Text }));
 
                 object[] readBack = null;
                 WhenOpen<ScheduleForm>(f =>
@@ -183,26 +183,11 @@ namespace Monitor.Tests
             Call(form, "btnEditAlarm_Click", form, EventArgs.Empty);
         }
 
-        /// <summary>Does something to the form of that type once it is open (the loop of a modal dialog runs the timer).</summary>
-        static Timer WhenOpen<T>(Action<T> act, string typeName = null) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
-                if (open == null) return;
-                timer.Dispose();
-                act(open);
-            };
-            timer.Start();
-            return timer;
-        }
-
         /// <summary>The text of the message box that an action shows, which is then closed.</summary>
         static string Message(Action show)
         {
             string text = null;
-            using (WhenOpen<Form>(box => { text = (string)Field(box, "msgbox_text"); box.Close(); }, "MessageBoxForm"))
+            using (WhenOpen<Form>(box => { text = Field<string>(box, "msgbox_text"); box.Close(); }, f => f.GetType().Name == "MessageBoxForm"))
                 show();
             return text;
         }
@@ -210,8 +195,5 @@ namespace Monitor.Tests
         /// <summary>A text of the program's string table.</summary>
         static string Text(string key) =>
             new System.Resources.ResourceManager("VALVOBEX.NorbeRix.Monitor.Languages.MonitorResources", typeof(MainForm).Assembly).GetString(key);
-
-        static object Field(object target, string name) =>
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }
 }

@@ -42,25 +42,11 @@ namespace Monitor.Tests
             return (IMeasurementObject)list.SelectedItem;
         }
 
-        /// <summary>What the user does in the next dialog of the kind once it is shown (and ready), while the window that opened it waits.</summary>
-        static void InDialog<T>(Action<T> user, Func<T, bool> ready = null) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (ready == null || ready(f)));
-                if (dialog == null) return;
-                timer.Stop();
-                user(dialog);
-            };
-            timer.Start();
-        }
-
         /// <summary>Selects the object in the list and edits it in its dialog (the Edit button).</summary>
         static void Edit<T>(MainForm form, string name, Action<T> user) where T : Form
         {
             Select(form, name);
-            InDialog(user);
+            WhenOpen(user);
             Find<Button>(form, "btnEditMeasObject").PerformClick();
         }
 
@@ -174,7 +160,7 @@ namespace Monitor.Tests
             {
                 MainForm form = Analysis(out CameraControl tile);
                 Select(form, "RefTemp 1");
-                var active = (ToolStripMenuItem)typeof(MainForm).GetField("activeToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var active = Field<ToolStripMenuItem>(form, "activeToolStripMenuItem");
                 active.Checked = true;
                 Call(form, "activeToolStripMenuItem_Click", active, EventArgs.Empty);
                 Edit<RefTempForm>(form, "RefTemp 1", reference =>
@@ -242,9 +228,9 @@ namespace Monitor.Tests
                 tile.UpdateAlarmListTable(alarm);
 
                 // Off through the list's context menu: the user is told, and the alarm goes off too.
-                var active = (ToolStripMenuItem)typeof(MainForm).GetField("activeToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var active = Field<ToolStripMenuItem>(form, "activeToolStripMenuItem");
                 active.Checked = false;
-                InDialog<Form>(box => box.Close(), box => box.GetType().Name == "MessageBoxForm");
+                WhenOpen<Form>(box => box.Close(), box => box.GetType().Name == "MessageBoxForm");
                 Call(form, "activeToolStripMenuItem_Click", active, EventArgs.Empty);
                 Assert.Equal(new[] { false, false }, new[] { Furnace.Get("Spots.3.Active", true), Furnace.Get("Alarms.3.Active", true) });
                 Assert.DoesNotContain(Find<ListView>(tile, "listViewAlarms").Items.Cast<ListViewItem>(), item => item.Text.StartsWith("#3 "));
@@ -257,7 +243,7 @@ namespace Monitor.Tests
             OnUiThread(() =>
             {
                 MainForm form = Analysis(out CameraControl tile);
-                InDialog<GridEditorForm>(editor =>
+                WhenOpen<GridEditorForm>(editor =>
                 {
                     Control surface = Find<GridEditorSurface>(editor, "gridEditorSurface1");
                     Find<NumericUpDown>(editor, "numericUpDown1").Value = 20;

@@ -65,6 +65,24 @@ namespace Monitor.Tests
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null)
                   .Invoke(target, args);
 
+        public static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+        /// <summary>Acts on the first visible form of type T (that is ready, where asked) once it is open: a timer, so it runs within a modal dialog's loop.</summary>
+        public static System.Windows.Forms.Timer WhenOpen<T>(Action<T> act, Func<T, bool> ready = null) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (ready == null || ready(f)));
+                if (open == null) return;
+                timer.Stop();
+                act(open);
+            };
+            timer.Start();
+            return timer;
+        }
+
         public static Identity Furnace()
         {
             using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))

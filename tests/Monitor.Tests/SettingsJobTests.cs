@@ -21,19 +21,10 @@ namespace Monitor.Tests
         /// <summary>Runs an action of the main window; once its dialog T is open and loaded, the user's part acts on it.</summary>
         static void WithDialog<T>(Action open, Action<T> user) where T : Form
         {
-            var timer = new Timer { Interval = 100 };
+            // A dialog shows before it loads: the user acts on the tick after it is seen.
             T seen = null;
-            timer.Tick += (s, e) =>
-            {
-                // A dialog shows before it loads: the user acts on the tick after it is seen.
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null || dialog != seen) { seen = dialog; return; }
-                timer.Stop();
-                user(dialog);
-            };
-            timer.Start();
-            open();
-            timer.Stop();
+            using (WhenOpen(user, dialog => { bool loaded = dialog == seen; seen = dialog; return loaded; }))
+                open();
         }
 
         /// <summary>
