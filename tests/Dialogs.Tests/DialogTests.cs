@@ -105,7 +105,10 @@ namespace Dialogs.Tests
                     Find<TextBox>(dialog, "txtPassword").Text = password;
                     if (repeated != null) Find<TextBox>(dialog, "txtRepeatPassword").Text = repeated;
                     Find<Button>(dialog, "btnOK").PerformClick();
-                    if (dialog.Visible && dialog.DialogResult == DialogResult.None) { refused = Find<Label>(dialog, "lblMessage").Text; dialog.Close(); }
+                    // A refused password leaves the dialog open with its message: read it a while later, then cancel.
+                    var later = new System.Windows.Forms.Timer { Interval = 500 };
+                    later.Tick += (s, e) => { later.Stop(); if (dialog.Visible) { refused = Find<Label>(dialog, "lblMessage").Text; dialog.Close(); } };
+                    later.Start();
                 };
 
                 WhenOpen<RestrictForm>(dialog => answer(dialog, "secret", "secrets"));

@@ -47,11 +47,10 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 
         /// <summary>
         /// The dialog stays open with a message while the password is empty or not repeated, or
-        /// cannot be saved.
+        /// cannot be saved; OK carries no DialogResult of its own, as under Mono that would close it.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            DialogResult = DialogResult.None;
             if (txtPassword.Text.Length == 0)
             {
                 ShowMessage(MonitorResources.ENTER_PASSWORD, txtPassword);
@@ -172,7 +171,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(124, 102);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);

@@ -42,7 +42,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 byte[] data = key == null ? null : key.GetValue("data") as byte[];
                 if (data != null && data.Length > 0 && !data.SequenceEqual(RestrictForm.Hash(txtPassword.Text)))
                 {
-                    DialogResult = DialogResult.None;
                     lblMessage.Text = MonitorResources.INCORRECT_PASSWORD;
                     txtPassword.Focus();
                     txtPassword.SelectAll();
@@ -53,6 +52,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                     key.DeleteValue("data");
                 }
             }
+            DialogResult = DialogResult.OK;
         }
 
         #endregion
@@ -119,7 +119,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(124, 76);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
