@@ -26,7 +26,6 @@ internal static unsafe partial class Module1
 
     class GLContext
     {
-        public IntPtr Window;
         public Bitmap Back;
         public int ViewX, ViewY, ViewWidth, ViewHeight;
         public uint MatrixMode = GL_MODELVIEW;
@@ -76,7 +75,7 @@ internal static unsafe partial class Module1
     {
         if (hDC == null || hDC->PixelFormat == 0) return null;
         HGLRC__* rc = (HGLRC__*)Marshal.AllocHGlobal(sizeof(HGLRC__));
-        rc->Context = GCHandle.ToIntPtr(GCHandle.Alloc(new GLContext { Window = hDC->Window }));
+        rc->Context = GCHandle.ToIntPtr(GCHandle.Alloc(new GLContext()));
         return rc;
     }
 

@@ -73,12 +73,12 @@ internal unsafe partial class Module1
     internal static bool LiveCameraIsConnected(SWPlatform.Live.LiveCamera* camera) => camera->Connected != 0;
     internal static bool LiveCameraIsRtpReady(SWPlatform.Live.LiveCamera* camera) => camera->Connected != 0;
     internal static bool LiveCameraIsGrabbing(SWPlatform.Live.LiveCamera* camera) => camera->Grabbing != 0;
-    internal static void LiveCameraStartGrabbing(SWPlatform.Live.LiveCamera* camera, int window) { camera->Window = window; camera->Grabbing = camera->Connected; }
+    internal static void LiveCameraStartGrabbing(SWPlatform.Live.LiveCamera* camera, int window) => camera->Grabbing = camera->Connected;
     internal static void LiveCameraStopGrabbing(SWPlatform.Live.LiveCamera* camera) => camera->Grabbing = 0;
     internal static void LiveCameraFreeze(SWPlatform.Live.LiveCamera* camera) => camera->Grabbing = 0;
     internal static void LiveCameraContinue(SWPlatform.Live.LiveCamera* camera) => camera->Grabbing = camera->Connected;
-    internal static void LiveCameraSetDisplayWindow(SWPlatform.Live.LiveCamera* camera, int window) => camera->Window = window;
-    // The stand-in draws into no window: a resize or repaint of it has nothing to redraw.
+    // The stand-in draws into no window: setting it, or a resize or repaint of it, has nothing to do.
+    internal static void LiveCameraSetDisplayWindow(SWPlatform.Live.LiveCamera* camera, int window) { }
     internal static void LiveCameraResize(SWPlatform.Live.LiveCamera* camera) { }
     internal static void LiveCameraRepaint(SWPlatform.Live.LiveCamera* camera) { }
     internal static string LiveCameraGetSupportedFrameRates(SWPlatform.Live.LiveCamera* camera) => StandInCamera.FrameRates;
@@ -96,7 +96,6 @@ internal unsafe partial class Module1
     {
         int c = camera->Camera;
         SWPlatform.Live.Commander* commander = (SWPlatform.Live.Commander*)Marshal.AllocHGlobal(sizeof(SWPlatform.Live.Commander));
-        commander->Camera = c;
         commander->IPSettings = (IntPtr)Block<SWPlatform.Live.IPSettings>(c);
         commander->CameraControl = (IntPtr)Block<SWPlatform.Live.CameraControl>(c);
         SWPlatform.Live.MeasurementObjects* measurementObjects = Block<SWPlatform.Live.MeasurementObjects>(c);
@@ -173,7 +172,7 @@ internal unsafe partial class Module1
         return false;
     }
 
-    /// <summary>The identity of a camera of the given model at an address (or name), without searching; filled from the camera where one answers there.</summary>
+    /// <summary>The identity of a camera of the given model at an address, without searching; filled from the camera where one answers there.</summary>
     internal static void FinderCreateCameraIdentity(SWPlatform.Live.Finder* finder, string address, string modelId, VALVOBEX.LiveWrapper.Identity id)
     {
         StandInCamera camera = StandInCamera.Find(address);

@@ -13,13 +13,12 @@ namespace SWPlatform.Live
         public int Camera;
         public int Connected;
         public int Grabbing;
-        public int Window;
         public IntPtr Commander;
     }
 
     /// <summary>
     /// The commander: nine 8-byte slots, each holding the pointer to a facility, in the order
-    /// Commander.cs reads them; its camera after them.
+    /// Commander.cs reads them.
     /// </summary>
     [StructLayout(LayoutKind.Explicit)]
     public struct Commander
@@ -33,7 +32,6 @@ namespace SWPlatform.Live
         [FieldOffset(48)] public IntPtr Scheduling;
         [FieldOffset(56)] public IntPtr AlarmSettings;
         [FieldOffset(64)] public IntPtr OverlayGraphics;
-        [FieldOffset(72)] public int Camera;
     }
 
     /// <summary>

@@ -57,10 +57,10 @@ namespace Stubs
             }
         }
 
-        /// <summary>The camera at an address (or of that name); null where none answers.</summary>
-        public static StandInCamera Find(string addressOrName)
+        /// <summary>The camera at an address; null where none answers.</summary>
+        public static StandInCamera Find(string address)
         {
-            return All.FirstOrDefault(c => c.Address == addressOrName || c.Name == addressOrName);
+            return All.FirstOrDefault(c => c.Address == address);
         }
 
         /// <summary>A value written before, or the given default.</summary>
