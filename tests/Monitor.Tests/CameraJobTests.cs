@@ -5,7 +5,6 @@ using System.Drawing;
 using ImageFormat = System.Drawing.Imaging.ImageFormat;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Stubs;
 using VALVOBEX.LiveNET;
@@ -76,25 +75,6 @@ namespace Monitor.Tests
                 for (int x = 0; x < a.Width; x += 8)
                     if (a.GetPixel(x, y) != b.GetPixel(x, y)) return false;
             return true;
-        }
-
-        /// <summary>Answers the next save dialog with the file and the filter (1 based), as the user fills it in.</summary>
-        static Timer AnswerSaveDialog(string file, int filterIndex)
-        {
-            var answer = new Timer { Interval = 200 };
-            answer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (dialog == null) return;
-                answer.Stop();
-                object owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-                ((ComboBox)field("fileTypeComboBox")).SelectedIndex = filterIndex - 1;
-                ((ComboBox)field("fileNameComboBox")).Text = file;
-                ((Button)field("openSaveButton")).PerformClick();
-            };
-            answer.Start();
-            return answer;
         }
 
         [Fact]
@@ -201,12 +181,12 @@ namespace Monitor.Tests
                 // The camera's own image is fetched from Entrance SARS: no other test has it serve files.
                 WithSecondCamera(form, tile =>
                 {
-                    using (AnswerSaveDialog(fetched, 1))
+                    using (AnswerFileDialog(fetched, 1))
                         Find<Button>(form, "btnSave").PerformClick();
                 }, "127.0.0.13");
                 WithSecondCamera(form, tile =>
                 {
-                    using (AnswerSaveDialog(grabbed, 1))
+                    using (AnswerFileDialog(grabbed, 1))
                         Find<Button>(form, "btnSave").PerformClick();
                 });
 

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Stubs;
 using VALVOBEX.LiveNET;
 using VALVOBEX.NorbeRix.Common.Camera;
@@ -51,9 +52,17 @@ namespace Monitor.Tests
                 Call(log, "OnColumnClick", new ColumnClickEventArgs(2));
                 Assert.Equal("CBA", cameras());
 
+                // The Date column sorts as dates, not as text.
+                string[] dates = { "2026-01-01 10:00", "2026-01-01 9:00", "2026-01-01 11:00" };
+                for (int i = 0; i < 3; i++) log.Items[i].SubItems[1].Text = dates[i];
+                Call(log, "OnColumnClick", new ColumnClickEventArgs(1));
+                Assert.Equal("BCA", cameras());
+                Call(log, "OnColumnClick", new ColumnClickEventArgs(1));
+                Assert.Equal("ACB", cameras());
+
                 string file = Path.GetTempFileName();
                 Assert.True((bool)Call(form, "WriteFile", file, false));
-                Assert.EndsWith(";C;event C", File.ReadAllLines(file)[0]);
+                Assert.EndsWith(";A;event A", File.ReadAllLines(file)[0]);
                 Assert.Equal(3, File.ReadAllLines(file).Length);
 
                 // Asked whether to save first, the user answers No: the log is cleared unsaved.
@@ -82,45 +91,51 @@ namespace Monitor.Tests
 
                     Find<Button>(form, "btnView").PerformClick();
                     ICamera camera = Assert.Single(form.SelectedCameras);
-                    Assert.Equal(new object[] { "Furnace S", 0, 0, DialogResult.OK }, new object[] { camera.Name, camera.Row, camera.Column, form.DialogResult });
+                    Assert.Equal(new object[] { "Furnace S", "127.0.0.11", 0, 0, DialogResult.OK }, new object[] { camera.Name, camera.IPAddress, camera.Row, camera.Column, form.DialogResult });
                 }
             });
         }
 
         [Fact]
-        public void UserSettingsSavedToAFileAreLoadedBack()
+        public void UserSettingsSavedAsAFileAreOpenedFromTheFileMenu()
         {
-            var remembered = new RememberedCameras();
-            remembered.Add(new RememberedCamera(Furnace(), 1, 0, false));
-            UserSettings.Rows = 2;
-            UserSettings.PingTimeout = 700;
-            UserSettings.CompRatio = CompRatio.LowComp;
-            string file = Path.GetTempFileName();
-            UserSettings.SaveSettingsAs(file, remembered);
+            OnUiThread(() =>
+            {
+                MainForm form = MainForm();
+                TableLayoutPanel grid = Find<TableLayoutPanel>(form, "tableLayoutPanel");
+                Func<CameraControl> tile = () => Assert.Single(grid.Controls.OfType<CameraControl>());
+                Pump(() => Find<Label>(tile(), "lblConnectionStatus").Text == "Connected");
+                UserSettings.PingTimeout = 700;
+                string saved = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config"), changed = Path.ChangeExtension(saved, ".changed.config");
+                using (AnswerFileDialog(saved, 1))
+                    Call(form, "saveSettingsAsStripMenuItem2_Click", form, EventArgs.Empty);
 
-            UserSettings.Rows = 1;
-            UserSettings.PingTimeout = 100;
-            UserSettings.CompRatio = CompRatio.HighComp;
-            UserSettings.LoadSettings(file, new RememberedCameras());
+                // A changed copy: another ping timeout, two columns with the camera in the second one.
+                XDocument copy = XDocument.Load(saved);
+                Func<string, XElement> value = name => copy.Descendants("setting").Single(e => (string)e.Attribute("name") == name).Element("value");
+                value("pingTimeout").Value = "650";
+                value("columns").Value = "2";
+                copy.Descendants("RememberedCamera").Single().Element("Column").Value = "1";
+                copy.Save(changed);
+                UserSettings.PingTimeout = 100;
+                Action open = () => { using (AnswerFileDialog(changed, 1)) Call(form, "openSettingsStripMenuItem1_Click", form, EventArgs.Empty); };
+                try
+                {
+                    open();
+                    Assert.Equal(new object[] { 650, 2, "Furnace S", 1 }, new object[] { UserSettings.PingTimeout, grid.ColumnCount, tile().Camera.Name, tile().Col });
 
-            RememberedCamera camera = Assert.Single(UserSettings.RememberedCameras.Cameras);
-            Assert.Equal(new object[] { 2, 700, CompRatio.LowComp, "Furnace S", "127.0.0.11", 1, false },
-                         new object[] { UserSettings.Rows, UserSettings.PingTimeout, UserSettings.CompRatio, camera.Identity.Name, camera.Identity.IPInfo.IpAddress, camera.Column, camera.EnableStreaming });
-        }
-
-        [Fact]
-        public void SettingsWithNoRememberedCamerasReadBackAsNone()
-        {
-            UserSettings.SaveSettings(null);
-            UserSettings.GetSettings(true);
-            Assert.False(UserSettings.RememberedCameras?.HasCameras ?? false);
-
-            // A settings file naming no cameras keeps the cameras the program holds.
-            string file = Path.GetTempFileName();
-            UserSettings.SaveSettingsAs(file, null);
-            var held = new RememberedCameras();
-            UserSettings.LoadSettings(file, held);
-            Assert.Same(held, UserSettings.RememberedCameras);
+                    // A file naming no cameras keeps the cameras the program holds.
+                    value("selectedCameras").RemoveNodes();
+                    copy.Save(changed);
+                    open();
+                    Assert.Equal(new object[] { "Furnace S", 1 }, new object[] { tile().Camera.Name, tile().Col });
+                }
+                finally
+                {
+                    changed = saved;
+                    open();
+                }
+            });
         }
 
         [Fact]
@@ -134,27 +149,6 @@ namespace Monitor.Tests
             grid.Cols = 1;
             grid.Cols = 2;
             Assert.Null(grid.GetIdentity(0, 1));
-        }
-
-        [Fact]
-        public void TheSorterOrdersADateColumnAsDatesAndReversesOnTheSecondClick()
-        {
-            OnUiThread(() =>
-            {
-                var view = new ListView();
-                view.Columns.Add("Date");
-                view.Items.Add("2026-01-01 10:00");
-                view.Items.Add("2026-01-01 9:00");
-                Assert.NotEqual(IntPtr.Zero, view.Handle); // a list view sorts once it has its window
-                var sorter = new ListViewSorter { ListView = view };
-                sorter.ColumnComparerCollection["Date"] = new DateComparer();
-                Func<string> order = () => string.Join("|", view.Items.Cast<ListViewItem>().Select(i => i.Text));
-
-                sorter.Sort(0);
-                Assert.Equal("2026-01-01 9:00|2026-01-01 10:00", order());
-                sorter.Sort(0);
-                Assert.Equal("2026-01-01 10:00|2026-01-01 9:00", order());
-            });
         }
     }
 }

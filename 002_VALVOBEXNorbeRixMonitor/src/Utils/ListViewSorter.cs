@@ -24,7 +24,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Utils
 
         public ListView ListView
         {
-            get { return _listView; }
             set
             {
                 if (_listView != null)
@@ -43,7 +42,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Utils
             }
         }
 
-        public void Sort(int column)
+        private void Sort(int column)
         {
             _sortOrder = (column == _sortColumn && _sortOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
             _sortColumn = column;
