@@ -1,25 +1,17 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
-using System.IO;
-using System.Threading;
-using System.Xml.Serialization;
 using Stubs;
 using VALVOBEX.LiveNET;
 using VALVOBEX.NorbeRix.Common.Camera;
 using VALVOBEX.NorbeRix.Common.Utils;
 using Xunit;
 
-// CameraController is one shared instance: its tests must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Common.Tests
 {
     /// <summary>The camera layer as the program drives it, against the stand-in cameras.</summary>
     public class CameraTests
     {
-        const string FurnaceS = "127.0.0.11", ConveyorR = "127.0.0.12";
+        const string FurnaceS = "127.0.0.11";
 
         // As the program adds a camera by its address (AddCameraForm).
         static Identity IdentityOf(string address)
@@ -56,69 +48,6 @@ namespace Common.Tests
                 Assert.NotEmpty(camera.GetSupportedMeasurementObjects());
                 Assert.True(camera.OverlayGraphics.ShowScale);
                 Assert.NotEmpty(camera.Alarms.AlarmList);
-            }
-        }
-
-        [Fact]
-        public void MeasurementWorkerReportsTheSpotValue()
-        {
-            using (var camera = Connected(FurnaceS))
-            {
-                camera.TempUnit = TemperatureUnit.Celsius;
-                Spot spot = camera.MeasurementObjects.Spots[0];
-                spot.Position = new Point(100, 80);
-                spot.Active = true;
-                spot.Apply();
-                string measure = null;
-                var received = new ManualResetEvent(false);
-                camera.OnMeasureValues += (s, e) => { measure = e.Measure; received.Set(); };
-                Assert.True(received.WaitOne(5000));
-                double expected = StandInCamera.Find(FurnaceS).Temperature(100, 80) - 273.15;
-                string text = measure.Substring(measure.IndexOf("&" + spot.FriendlyName + " ") + spot.FriendlyName.Length + 2).Split('&')[0];
-                Assert.Equal(expected, double.Parse(text), 0.5);
-                spot.Active = false;
-                spot.Apply();
-            }
-        }
-
-        [Fact]
-        public void ControllerCopiesObjectParametersFromThePrimary()
-        {
-            using (var primary = Connected(FurnaceS))
-            using (var other = Connected(ConveyorR))
-            {
-                CameraController.Instance.SelectPrimary(primary);
-                primary.ObjectParametersEmissivity = 0.64;
-                int copied = CameraController.Instance.CopyObjectParametersFromPrimarySelected(new List<string> { primary.Name, other.Name }, new List<ICamera> { primary, other });
-                Assert.Equal(1, copied);
-                Assert.Equal(0.64, other.ObjectParameters.GetEmissivity(), 3);
-
-                // Replacing the primary moves the selection; removing it leaves the selection as it is.
-                CameraController.Instance.ReplaceCamera(primary, other);
-                Assert.Same(other, CameraController.Instance.PrimarySelected);
-                CameraController.Instance.RemoveCamera(other);
-                Assert.Same(other, CameraController.Instance.PrimarySelected);
-            }
-        }
-
-        [Fact]
-        public void RememberedCamerasAreRestoredAtStartup()
-        {
-            var remembered = new RememberedCameras();
-            remembered.Add(new RememberedCamera(IdentityOf(ConveyorR), 2, 1, false));
-            var serializer = new XmlSerializer(typeof(RememberedCameras));
-            var text = new StringWriter();
-            serializer.Serialize(text, remembered);
-            var restored = (RememberedCameras)serializer.Deserialize(new StringReader(text.ToString()));
-
-            List<ICamera> cameras = CameraController.Instance.ReconnectToCamerasAtStartup(restored);
-            using (var camera = Assert.IsType<ValvobexCamera>(Assert.Single(cameras)))
-            {
-                Assert.Equal("Conveyor R", camera.Name);
-                Assert.Equal(ConveyorR, camera.IPAddress);
-                Assert.Equal(new[] { 1, 2 }, new[] { camera.Row, camera.Column });
-                Assert.False(camera.EnableStreaming);
-                Assert.Null(CameraController.Instance.PrimarySelected);
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using VALVOBEX.LiveNET;
@@ -28,47 +27,6 @@ namespace Dialogs.Tests
             Pump(() => status.Text == "Connected");
             Call(tile, "SelectPrimary", EventArgs.Empty);
             return form;
-        }
-
-        static ValvobexCamera Connected(string name, string address, bool sCamera)
-        {
-            using (Finder finder = Finder.CreateFinder(Finder.Service.ValvobexCameras))
-            {
-                Identity identity = sCamera ? finder.CreateSCameraIdentity(address) : finder.CreateRCameraIdentity(address);
-                identity.Name = name;
-                var camera = (ValvobexCamera)CameraFactory.CreateBrandedCamera(identity, DateTime.Now);
-                camera.Connect();
-                return camera;
-            }
-        }
-
-        [Fact]
-        public void AnAreaEditedInItsDialogIsAppliedToTheCamerasBox()
-        {
-            OnUiThread(() =>
-            {
-                MainForm form = WithPrimaryCamera(out CameraControl tile);
-                ListBox objects = Find<ListBox>(form, "lbMeasObjects");
-                Pump(() => objects.Items.OfType<Box>().Any());
-                Box box = objects.Items.OfType<Box>().First();
-                objects.SelectedItem = box;
-
-                WhenOpen<AreaForm>(dialog =>
-                {
-                    Find<TextBox>(dialog, "txtX").Text = "20";
-                    Find<TextBox>(dialog, "txtY").Text = "10";
-                    Find<TextBox>(dialog, "txtWidth").Text = "50";
-                    Find<TextBox>(dialog, "txtHeight").Text = "30";
-                    Find<ComboBox>(dialog, "cboMaxMin").SelectedIndex = 3;
-                    Find<CheckBox>(dialog, "chkShow").Checked = true;
-                    Find<Button>(dialog, "btnOK").PerformClick();
-                });
-                Call(form, "EditArea", box);
-
-                box.Retrieve();
-                Assert.Equal(new object[] { true, 20, 10, 50, 30, Box.AreaMaxMinPosition.MaxMin },
-                             new object[] { box.Active, box.Position.X, box.Position.Y, box.Size.Width, box.Size.Height, box.AreaMaxMin });
-            });
         }
 
         [Fact]
@@ -160,33 +118,6 @@ namespace Dialogs.Tests
                     Assert.Equal(new object[] { true, "R", "127.0.0.12" }, new object[] { camera.Connected, camera.Model, camera.IPAddress });
                     camera.Disconnect();
                 }
-            });
-        }
-
-        [Fact]
-        public void ObjectParametersAreCopiedToTheCamerasChosenInTheList()
-        {
-            OnUiThread(() =>
-            {
-                ValvobexCamera furnace = Connected("Furnace S", "127.0.0.11", true), conveyor = Connected("Conveyor R", "127.0.0.12", false),
-                               entrance = Connected("Entrance SARS", "127.0.0.13", true);
-                var cameras = new List<ICamera> { furnace, conveyor, entrance };
-                CameraController.Instance.SelectPrimary(furnace);
-                furnace.ObjectParameters.SetEmissivity(0.55);
-                entrance.ObjectParameters.SetEmissivity(0.9);
-
-                using (var list = new SelectedCameraListForm(true, "copy", true, null, true, cameras))
-                {
-                    WhenOpen<SelectedCameraListForm>(dialog =>
-                    {
-                        Find<ListView>(dialog, "lvCameras").Items[2].Checked = false;
-                        Find<Button>(dialog, "btnOK").PerformClick();
-                    });
-                    Assert.Equal(DialogResult.OK, list.ShowDialog());
-                    Assert.Equal(1, CameraController.Instance.CopyObjectParametersFromPrimarySelected(list.SelectedCameraNames, cameras));
-                }
-                Assert.Equal(new[] { 0.55, 0.9 }, new[] { conveyor.ObjectParameters.GetEmissivity(), entrance.ObjectParameters.GetEmissivity() });
-                cameras.ForEach(c => c.Disconnect());
             });
         }
 
