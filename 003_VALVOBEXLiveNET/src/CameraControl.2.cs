@@ -110,7 +110,7 @@ namespace VALVOBEX.LiveNET
       void SetLabel(string label);
    }
 
-#if false // second copy of the class in CameraControl.cs: that one is built
+#if false // a second CameraControl, written for another wrapper API: it calls members that 007 does not have (CameraControl.cs holds the one for 007)
    /// <summary>
    /// Adapts the native camera-control object to the public ICameraControl interface. Most members
    /// first require _camera.Connected and throw CameraNotConnectedException otherwise, so no native
