@@ -118,22 +118,21 @@ namespace Monitor.Tests
                 copy.Descendants("RememberedCamera").Single().Element("Column").Value = "1";
                 copy.Save(changed);
                 UserSettings.PingTimeout = 100;
-                Action open = () => { using (AnswerFileDialog(changed, 1)) Call(form, "openSettingsStripMenuItem1_Click", form, EventArgs.Empty); };
+                Action<string> open = file => { using (AnswerFileDialog(file, 1)) Call(form, "openSettingsStripMenuItem1_Click", form, EventArgs.Empty); };
                 try
                 {
-                    open();
+                    open(changed);
                     Assert.Equal(new object[] { 650, 2, "Furnace S", 1 }, new object[] { UserSettings.PingTimeout, grid.ColumnCount, tile().Camera.Name, tile().Col });
 
                     // A file naming no cameras keeps the cameras the program holds.
                     value("selectedCameras").RemoveNodes();
                     copy.Save(changed);
-                    open();
+                    open(changed);
                     Assert.Equal(new object[] { "Furnace S", 1 }, new object[] { tile().Camera.Name, tile().Col });
                 }
                 finally
                 {
-                    changed = saved;
-                    open();
+                    open(saved);
                 }
             });
         }

@@ -84,23 +84,14 @@ namespace Monitor.Tests
         }
 
         /// <summary>Answers the next file dialog (save or open) with the file and the filter (1 based), as the user fills it in.</summary>
-        public static System.Windows.Forms.Timer AnswerFileDialog(string file, int filterIndex)
+        public static System.Windows.Forms.Timer AnswerFileDialog(string file, int filterIndex) => WhenOpen<Form>(dialog =>
         {
-            var answer = new System.Windows.Forms.Timer { Interval = 200 };
-            answer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (dialog == null) return;
-                answer.Stop();
-                object owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-                ((ComboBox)field("fileTypeComboBox")).SelectedIndex = filterIndex - 1;
-                ((ComboBox)field("fileNameComboBox")).Text = file;
-                ((Button)field("openSaveButton")).PerformClick();
-            };
-            answer.Start();
-            return answer;
-        }
+            object owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            ((ComboBox)field("fileTypeComboBox")).SelectedIndex = filterIndex - 1;
+            ((ComboBox)field("fileNameComboBox")).Text = file;
+            ((Button)field("openSaveButton")).PerformClick();
+        }, f => f.GetType().Name == "DialogForm");
 
         public static Identity Furnace()
         {
