@@ -182,18 +182,5 @@ namespace Monitor.Tests
             WhenOpen<AlarmForm>(f => { change(f); if (correction == null) ok(f); else WhenOpen<AlarmForm>(correction + ok); });
             Call(form, "btnEditAlarm_Click", form, EventArgs.Empty);
         }
-
-        /// <summary>The text of the message box that an action shows, which is then closed.</summary>
-        static string Message(Action show)
-        {
-            string text = null;
-            using (WhenOpen<Form>(box => { text = Field<string>(box, "msgbox_text"); box.Close(); }, f => f.GetType().Name == "MessageBoxForm"))
-                show();
-            return text;
-        }
-
-        /// <summary>A text of the program's string table.</summary>
-        static string Text(string key) =>
-            new System.Resources.ResourceManager("VALVOBEX.NorbeRix.Monitor.Languages.MonitorResources", typeof(MainForm).Assembly).GetString(key);
     }
 }

@@ -76,15 +76,23 @@ namespace Monitor.Tests
             OnUiThread(() =>
             {
                 MainForm form = Analysis(out CameraControl tile);
-                Edit<SpotForm>(form, "Spot 1", spot =>
+                // A position that is not an integer is refused first, and the dialog stays open to correct it.
+                string refused = null;
+                Edit<SpotForm>(form, "Spot 1", first =>
                 {
-                    Find<TextBox>(spot, "txtX").Text = "20";
-                    Find<TextBox>(spot, "txtY").Text = "30";
-                    Find<CheckBox>(spot, "chkShow").Checked = true;
-                    Find<CheckBox>(spot, "chkUseLocal").Checked = true;
-                    Find<TextBox>(spot, "txtEmis").Text = "0.90";
-                    Find<Button>(spot, "btnOK").PerformClick();
+                    Find<TextBox>(first, "txtX").Text = "abc";
+                    refused = Message(Find<Button>(first, "btnOK").PerformClick);
+                    WhenOpen<SpotForm>(spot =>
+                    {
+                        Find<TextBox>(spot, "txtX").Text = "20";
+                        Find<TextBox>(spot, "txtY").Text = "30";
+                        Find<CheckBox>(spot, "chkShow").Checked = true;
+                        Find<CheckBox>(spot, "chkUseLocal").Checked = true;
+                        Find<TextBox>(spot, "txtEmis").Text = "0.90";
+                        Find<Button>(spot, "btnOK").PerformClick();
+                    });
                 });
+                Assert.Equal(Text("ERROR_ONLY_INTEGERS_ALLOWED"), refused);
                 Assert.Equal(new object[] { 20, 30, true, true, 0.9 },
                              new object[] { Furnace.Get("Spots.1.X", 0), Furnace.Get("Spots.1.Y", 0), Furnace.Get("Spots.1.Active", false), Furnace.Get("Spots.1.LocalObjectParameters", false), Furnace.Get("Spots.1.Emissivity", 0.0) });
 

@@ -122,5 +122,18 @@ namespace Monitor.Tests
             return _mainForm;
         }
 
+        /// <summary>The text of the message box that an action shows, which is then closed.</summary>
+        public static string Message(Action show)
+        {
+            string text = null;
+            using (WhenOpen<Form>(box => { text = Field<string>(box, "msgbox_text"); box.Close(); }, f => f.GetType().Name == "MessageBoxForm"))
+                show();
+            return text;
+        }
+
+        /// <summary>A text of the program's string table.</summary>
+        public static string Text(string key) =>
+            new System.Resources.ResourceManager("VALVOBEX.NorbeRix.Monitor.Languages.MonitorResources", typeof(MainForm).Assembly).GetString(key);
+
     }
 }

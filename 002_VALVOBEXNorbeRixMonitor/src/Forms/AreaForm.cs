@@ -153,9 +153,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 			if ( btnApply.Enabled )
 			{
 				bool bApplyOk = ApplyData();
-                if (!bApplyOk)
+                if (bApplyOk)
                 {
-                    this.DialogResult = DialogResult.None;
+                    this.DialogResult = DialogResult.OK;
                 }
             }
             else

@@ -167,9 +167,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 DialogResult result = MessageBox.Show(MonitorResources.QUESTION_NO_CAMERA_SELECTED_CONTINUE, "IR Monitor", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.No)
                 {
-                    // btnView has DialogResult OK, so clicking it would close the form anyway.
-                    // Resetting to None keeps the dialog open when the user declines.
-                    DialogResult = DialogResult.None;
+                    // The dialog stays open when the user declines.
                     return;
                 }
             }
@@ -787,7 +785,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // btnView
             // 
             this.btnView.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnView.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnView.Location = new System.Drawing.Point(405, 329);
             this.btnView.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.btnView.Name = "btnView";

@@ -76,8 +76,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 		{
 			// Update settings
 			Cursor.Current = Cursors.WaitCursor;
-			// The OK button's DialogResult closes the dialog after this handler returns, unless
-			// StoreSettings resets it to None.
+			// StoreSettings closes the dialog as OK unless the label is refused.
 			UserCall(delegate() { StoreSettings(); }	);
 			Cursor.Current = Cursors.Default;
 		}
@@ -267,9 +266,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 					}
 					else
 					{
-						// Set dialog result to none to keep the form open
-						// so the user can correct the label
-						this.DialogResult = DialogResult.None;
+						// Keep the form open so the user can correct the label
+						return;
 					}
 				}
 				else
@@ -279,6 +277,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 			{
 				ShowUserMessage(MonitorResources.ERROR_CANNOT_SAVE_SETTINGS);
 			}
+			this.DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>
@@ -446,7 +445,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 			// btnOK
 			// 
             this.btnOK.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right));
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(102, 365);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 23);

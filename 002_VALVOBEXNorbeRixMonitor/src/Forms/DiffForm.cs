@@ -275,10 +275,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             if (btnApply.Enabled)
             {
                 bool applyOK = ApplyDiff();
-                if (!applyOK)
+                if (applyOK)
                 {
-                    DialogResult = DialogResult.None;
-                    return;
+                    DialogResult = DialogResult.OK;
                 }
             }
             else
@@ -479,7 +478,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(12, 183);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);

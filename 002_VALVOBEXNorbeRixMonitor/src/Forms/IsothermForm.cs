@@ -230,7 +230,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         }
 
         /// <summary>
-        /// The designer gives btnOK DialogResult.OK, so the form closes unless it is reset to None.
+        /// The form closes as OK only when the apply succeeds, and stays open for correction when it fails.
         /// With nothing pending it closes as Cancel.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
@@ -239,8 +239,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             {
                 bool applyOk = ApplyIsotherm();
                 
-                if (!applyOk)
-                    DialogResult = DialogResult.None;
+                if (applyOk)
+                    DialogResult = DialogResult.OK;
             }
             else
             {

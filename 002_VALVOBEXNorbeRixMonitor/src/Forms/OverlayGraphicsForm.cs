@@ -149,6 +149,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                     SaveOverlaySettings();
                 }
                 );
+            // A failed save disables OK and shows its message in the dialog, which then stays open.
+            if (buttonOK.Enabled)
+                DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -236,9 +239,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 // in case of bugs in camera, we want to be defensive
             catch
             {
-                // Resetting DialogResult keeps the dialog open after the OK button's own OK
-                // result, so the error message can be seen.
-                DialogResult = DialogResult.None;
                 groupBoxOverlayGraphics.Visible = false;
                 labelMsg.Visible = true;
                 labelMsg.Text = MonitorResources.ERROR_FAILED_TO_SAVE_SETTINGS;
@@ -497,7 +497,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             this.buttonCancel.UseVisualStyleBackColor = true;
             // buttonOK
             this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Location = new System.Drawing.Point(133, 324);
             this.buttonOK.Margin = new System.Windows.Forms.Padding(2);
             this.buttonOK.Name = "buttonOK";

@@ -71,8 +71,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         }
 
         /// <summary>
-        /// With Apply disabled nothing is pending, so OK closes as Cancel. A failed apply sets None
-        /// to keep the dialog open for correction.
+        /// With Apply disabled nothing is pending, so OK closes as Cancel. Only a successful apply
+        /// closes it as OK; a failed one keeps the dialog open for correction.
         /// </summary>
         private void btnOK_Click(object sender, System.EventArgs e)
         {
@@ -80,10 +80,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             if (btnApply.Enabled)
             {
                 bool applyOK = ApplyData();
-                if (!applyOK)
+                if (applyOK)
                 {
-                    DialogResult = DialogResult.None;
-                    return;
+                    DialogResult = DialogResult.OK;
                 }
             }
             else
@@ -237,7 +236,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(14, 57);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
