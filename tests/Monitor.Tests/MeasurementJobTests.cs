@@ -238,8 +238,7 @@ namespace Monitor.Tests
                 // Off through the list's context menu: the user is told, and the alarm goes off too.
                 var active = Field<ToolStripMenuItem>(form, "activeToolStripMenuItem");
                 active.Checked = false;
-                WhenOpen<Form>(box => box.Close(), box => box.GetType().Name == "MessageBoxForm");
-                Call(form, "activeToolStripMenuItem_Click", active, EventArgs.Empty);
+                Message(() => Call(form, "activeToolStripMenuItem_Click", active, EventArgs.Empty));
                 Assert.Equal(new[] { false, false }, new[] { Furnace.Get("Spots.3.Active", true), Furnace.Get("Alarms.3.Active", true) });
                 Assert.DoesNotContain(Find<ListView>(tile, "listViewAlarms").Items.Cast<ListViewItem>(), item => item.Text.StartsWith("#3 "));
             });
