@@ -24,6 +24,7 @@ namespace LormeFen
             if (left != null)
 			{
 				Module1.azj(left, 1u);
+				this.m_pCamera = null;
 			}
 		}
 
