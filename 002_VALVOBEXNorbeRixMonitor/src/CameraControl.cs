@@ -154,8 +154,8 @@ namespace VALVOBEX.NorbeRix.Monitor
                 // Waiting here keeps the camera from being torn down while a worker still uses it.
                 if (bgwReconnect.IsBusy) autoEventReconnect.WaitOne();
 
-                if (bgwInitializeCamera.IsBusy) autoEventInitCamera.WaitOne();
-                if (bgwDisposeCamera.IsBusy) autoEventDisposeCamera.WaitOne();
+                while (bgwInitializeCamera.IsBusy && !autoEventInitCamera.WaitOne(50)) Application.DoEvents();
+                while (bgwDisposeCamera.IsBusy && !autoEventDisposeCamera.WaitOne(50)) Application.DoEvents();
 
                 // Must stop alarms from being triggered from another thread before disposing camera
                 
@@ -346,6 +346,7 @@ namespace VALVOBEX.NorbeRix.Monitor
                     // _identity is set before Connect, so failures after that point are logged
                     // under the camera's name.
                     MonitorEventLog.Instance.Log(MonitorEventLog.MonitorEventLogLevel.Information, _identity.Name, "Failed to initialize");
+                    _camera = camera;
                     e.Result = 0;
                     _log.Error("bgwInitializeCamera_DoWork failed", ex);
                 }
@@ -1272,7 +1273,7 @@ namespace VALVOBEX.NorbeRix.Monitor
         {
             if (OnPrimaryViewbyRightClick != null)
             {
-                OnPrimaryViewbyRightClick(this, e, sender as CameraControl);
+                OnPrimaryViewbyRightClick(this, e, this);
             }
         }
 
@@ -1415,7 +1416,8 @@ namespace VALVOBEX.NorbeRix.Monitor
             base.CreateHandle();
             // Points the camera's display at this control's own handle whenever the handle is
             // created or recreated.
-            _camera.SetDisplayWindow(this.Handle);
+            if (_camera != null)
+                _camera.SetDisplayWindow(this.Handle);
         }
         
         protected override void DestroyHandle()
