@@ -149,10 +149,7 @@ namespace  VALVOBEX.NorbeRix.Monitor.Controls
         {
             if( _img != null )
             {
-            using ( Graphics g = e.Graphics )
-            {
-                g.DrawImage( _img, 0, 0 );
-            }
+                e.Graphics.DrawImage( _img, 0, 0 );
             }
         }
 
