@@ -192,6 +192,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
 				// Raises chkAutoAdjust_CheckedChanged. That enables or disables the manual
 				// controls, but SetAutoAdjust returns early because _initializing is true.
 				chkAutoAdjust.Checked = isAutoAdjust;
+				chkAutoAdjust.Enabled = true;
+				DisableManualAdjustControls(isAutoAdjust);
 				
 				SetScale(camera);
 
