@@ -96,8 +96,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
         /// </summary>
         public void ValidateInput()
         {
-            // Only the sender being empty is caught here; see the ReceiverAndServer getter.
-            if (string.IsNullOrEmpty(ReceiverAndServer) || string.IsNullOrEmpty(Sender))
+            // The fields are checked one by one: ReceiverAndServer always holds a colon, and an empty
+            // server field reads "...".
+            if (string.IsNullOrEmpty(txtMailReceiver.Text) || ipAddressControl1.Text.Replace(".", "").Length == 0 || string.IsNullOrEmpty(Sender))
             {
                 throw new ValidationException(MonitorResources.EMAIL_SERVER_SENDER_RECEIVER_REQUIRED);
             }
