@@ -189,6 +189,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
             txtRelativeHumidity.Text = Conversion.ToPercent(camera.ObjectParametersRelativeHumidity);
 
             txtObjectDistance.Text = Conversion.GetDistanceInSelectedUnit(camera.ObjectParametersObjectDistance, distanceUnit);
+            _atmTempChanged = _emissivityChanged = _estAtmChanged = _extOptTempChanged = _extOptTransChanged = _relHumidityChanged = _objectDistanceChanged = false;
 
             // The background is reset so that error highlighting from an earlier entry does not
             // remain after a fresh load.
