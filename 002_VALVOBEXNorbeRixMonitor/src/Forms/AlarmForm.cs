@@ -563,14 +563,17 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 txtTempSensorDuration.SelectAll();
                 return false;
             }
+            // A sensor value is always a temperature, so the temperature upper limit applies
+            // whatever result type the measurement tab shows.
+            double maxTempSensorTemp = 5000.0;
             try
             {
                 _alarm.tempSensorValue = Conversion.GetTempInKelvinFromSelectedUnit(txtTempSensorAlarmValue.Text, _tempUnit);
 
-                // The range is checked after conversion, against the current MinThresholdTemp and
-                // MaxThresholdTemp. OverflowException is thrown on purpose so that the
+                // The range is checked after conversion, against MinThresholdTemp and the
+                // temperature upper limit. OverflowException is thrown on purpose so that the
                 // out-of-range handler below is reused.
-                if (_alarm.tempSensorValue < MinThresholdTemp || _alarm.tempSensorValue > MaxThresholdTemp)
+                if (_alarm.tempSensorValue < MinThresholdTemp || _alarm.tempSensorValue > maxTempSensorTemp)
                 {
                     throw new OverflowException();
                 }
@@ -580,7 +583,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 // The limits are converted back to the selected unit so that the message uses the
                 // same unit as the input.
                 string minThresholdTempString = Conversion.GetTempInSelectedUnitTwoDecimals(MinThresholdTemp, _tempUnit);
-                string maxThresholdTempString = Conversion.GetTempInSelectedUnitTwoDecimals(MaxThresholdTemp, _tempUnit);
+                string maxThresholdTempString = Conversion.GetTempInSelectedUnitTwoDecimals(maxTempSensorTemp, _tempUnit);
 
                 ShowErrorMessage(String.Format(MonitorResources.TEMPSENSOR_OUT_OF_RANGE, minThresholdTempString, maxThresholdTempString));
                 txtTempSensorAlarmValue.Focus();
