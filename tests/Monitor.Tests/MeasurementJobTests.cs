@@ -255,6 +255,8 @@ namespace Monitor.Tests
                     Control surface = Find<GridEditorSurface>(editor, "gridEditorSurface1");
                     Find<NumericUpDown>(editor, "numericUpDown1").Value = 20;
                     Call(editor, "SetPenWidth");
+                    Stroke(surface, MouseButtons.Left, 200, 50, 250);
+                    Find<Button>(editor, "btnClear").PerformClick();
                     Stroke(surface, MouseButtons.Left, 100, 50, 250);
                     Stroke(surface, MouseButtons.Right, 100, 150, 250);
                     Find<Button>(editor, "btnOK").PerformClick();

@@ -33,7 +33,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         /// </summary>
         private bool bClear = false;
         /// <summary>
-        /// Once ClearBitmap sets this, btnApply_Click returns without applying. Because btnOK
+        /// After ClearBitmap sets this, and until the next drawing, btnApply_Click returns without applying. Because btnOK
         /// carries DialogResult.OK, the dialog still closes.
         /// </summary>
         private bool bCancel = false;
@@ -490,6 +490,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         {
             btnOK.Enabled = true;
             bClear = true;
+            bCancel = false;
         }
 
         #region Windows Form Designer generated code
