@@ -324,6 +324,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                     catch (Exception e2)
                     {
                         _log.Error("Failed to transfer image", e2);                        
+                        ShowUserMessage("Failed to save image");
                     }
                 }
                 else
@@ -958,6 +959,10 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 
                     foreach (CameraControl control in _cameraControls)
                     {
+                        if (control.Camera == null)
+                        {
+                            continue;
+                        }
                         control.Camera.Connect();
                         control.StartDisplaying();
                         if (control.Frozen)
