@@ -603,10 +603,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                         this.btnFreeze.Text = VALVOBEX.NorbeRix.Monitor.Languages.MonitorResources.FREEZE;
 
                     GetImageProperties();
-                    // This is a direct cast, so a primary camera that supports setup but is not a
-                    // ValvobexCamera throws InvalidCastException here. The null check further down
-                    // is only reached when the cast succeeds.
-                    ValvobexCamera valvobex = (ValvobexCamera)CameraController.Instance.PrimarySelected;
+                    // A primary camera that supports setup but is not a ValvobexCamera gives null
+                    // here, which the null check further down handles.
+                    ValvobexCamera valvobex = CameraController.Instance.PrimarySelected as ValvobexCamera;
                     bool bScreening = false;
                     // Image-only cameras lose the alarm, object and screening tabs. The
                     // measurement list moves up into the space left by the hidden analysis group.
