@@ -106,7 +106,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 // 83 is the button width of 80 plus a 3 px gap. For example, a 300 px wide form
                 // with 2 buttons gives (300 - 166) / 2 = 67.
                 buttons[0].Left = (this.Width - (buttons.Count * 83)) / 2;
-                buttons[0].Top = this.pictureBox1.Top + this.pictureBox1.Height;
+                buttons[0].Top = Math.Max(this.pictureBox1.Top + this.pictureBox1.Height, this.label1.Top + this.label1.Height);
                 for(int i=1;i<buttons.Count;i++)
                 {
                     buttons[i].Top=buttons[0].Top;
