@@ -129,15 +129,16 @@ namespace VALVOBEX.NorbeRix.Monitor.Utils
 				
 				// Only the general finder is asked to resolve, even for devices the Axis scan
 				// reported.
+				resolvedCamera = null;
 				finder.Resolve(info.RawDevice);
 				var startTime = DateTime.Now;
 				// The UI message loop is pumped while waiting so that the reply callback can
 				// arrive. TimeSpan.Seconds is only the seconds component, not the total elapsed
 				// time.
-				while (resolvedCamera == null && (DateTime.Now - startTime).Seconds < RESOLVE_TIMEOUT_SECONDS)
+				while ((resolvedCamera == null || resolvedCamera.Name != info.Name) && (DateTime.Now - startTime).Seconds < RESOLVE_TIMEOUT_SECONDS)
 					Application.DoEvents();
 
-				ResolvInfo returnInfo = resolvedCamera;
+				ResolvInfo returnInfo = (resolvedCamera != null && resolvedCamera.Name == info.Name) ? resolvedCamera : null;
 				// The field is cleared so that the next resolve does not return this result again.
 				// The result is null when the wait timed out.
 				resolvedCamera = null;
