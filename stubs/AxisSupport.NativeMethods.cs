@@ -101,12 +101,7 @@ namespace AxisSupport
 
         public static void Run(CVMR_Capture* capture) { capture->State = PLAYSTATE.RUNNING; }
 
-        /// <summary>Pauses a running graph and runs a paused one again.</summary>
-        public static void Pause(CVMR_Capture* capture)
-        {
-            if (capture->State == PLAYSTATE.RUNNING) capture->State = PLAYSTATE.PAUSED;
-            else if (capture->State == PLAYSTATE.PAUSED) capture->State = PLAYSTATE.RUNNING;
-        }
+        public static void Pause(CVMR_Capture* capture) { capture->State = PLAYSTATE.PAUSED; }
 
         public static void Stop(CVMR_Capture* capture) { capture->State = PLAYSTATE.STOPPED; }
 

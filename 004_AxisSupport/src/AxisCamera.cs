@@ -60,9 +60,9 @@ namespace AxisSupport
                 PLAYSTATE* state = NativeMethods.GetState(vmr_capture);
                 if (*state == PLAYSTATE.PAUSED)
                 {
-                    // A paused session is resumed through Pause rather than Run, so Pause is
-                    // expected to switch a paused graph back to running.
-                    NativeMethods.Pause(vmr_capture);
+                    // A paused session is resumed through Run, which switches a paused graph
+                    // back to running.
+                    NativeMethods.Run(vmr_capture);
                 }
                 else if (*state == PLAYSTATE.STOPPED)
                 {
