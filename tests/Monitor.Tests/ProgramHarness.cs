@@ -103,12 +103,15 @@ namespace Monitor.Tests
             }
         }
 
-        /// <summary>The main window as Program makes it, started with one remembered camera.</summary>
+        /// <summary>The main window as Program makes it, started with one remembered camera (and one of a model no longer supported).</summary>
         public static MainForm MainForm()
         {
             if (_mainForm == null)
             {
                 var remembered = new RememberedCameras();
+                Identity retired = Furnace();
+                retired.ModelID = "X";
+                remembered.Add(new RememberedCamera(retired, 0, 0, true));
                 remembered.Add(new RememberedCamera(Furnace(), 0, 0, true));
                 UserSettings.AutoConnect = true;
                 UserSettings.SaveSettings(remembered);

@@ -51,8 +51,8 @@ namespace VALVOBEX.NorbeRix.Common.Camera
         }
 
         /// <summary>
-        /// Only moves the primary selection to the new camera; when newCamera is null the primary
-        /// selection is left unchanged, even if it was the removed camera.
+        /// Only moves the primary selection to the new camera; when newCamera is null and the removed
+        /// camera was primary, the primary selection is cleared.
         /// </summary>
         public void ReplaceCamera(ICamera oldCamera, ICamera newCamera)
         {
@@ -69,6 +69,8 @@ namespace VALVOBEX.NorbeRix.Common.Camera
                 if (selectedCameraRemoved == true)
                     _primarySelectedCamera = newCamera;
             }
+            else if (selectedCameraRemoved == true)
+                _primarySelectedCamera = null;
         }
 
         public string GetDataFromMeasurementObject(IMeasurementObject mo, TemperatureUnit tempUnit)
@@ -180,9 +182,13 @@ namespace VALVOBEX.NorbeRix.Common.Camera
 
             foreach (RememberedCamera rememberedCamera in rememberedCameras.Cameras)
             {
-                // The factory returns null for unsupported models, which then throws
-                // NullReferenceException below.
+                // The factory returns null for unsupported models; such cameras are skipped.
                 ICamera camera = CameraFactory.CreateBrandedCamera(rememberedCamera.Identity, DateTime.Now);
+                if (camera == null)
+                {
+                    _log.Warn("Skipping remembered camera of an unsupported model");
+                    continue;
+                }
                 camera.EnableStreaming = rememberedCamera.EnableStreaming;
                 camera.Row = rememberedCamera.Row;
                 camera.Column = rememberedCamera.Column;
