@@ -57,6 +57,7 @@ namespace Common.Tests
             Func<string, string, string, Identity> id = (name, model, family) =>
                 new Identity { Name = name, ModelID = model, FamilyID = family, IPInfo = new IPInfo { IpAddress = "127.0.0.14" } };
             Assert.Null(CameraFactory.CreateBrandedCamera(id("Lab X", "X", "A"), DateTime.Now));
+            Assert.Null(CameraFactory.CreateBrandedCamera(id("Lab", "X", "A"), DateTime.Now));
             using (var axis = CameraFactory.CreateBrandedCamera(id("AXIS Gate", "AXIS", "AXIS"), DateTime.Now))
                 Assert.IsType<VALVOBEX.NorbeRix.Common.Camera.AxisCamera>(axis);
         }

@@ -14,9 +14,9 @@ namespace VALVOBEX.NorbeRix.Common.Camera
             Service service = GetService(identity);
 
             ICamera camera = null;
-            // Names shorter than four characters make Substring throw ArgumentOutOfRangeException.
+            // Names shorter than four characters simply do not match the AXIS prefix.
             // The name check lets AXIS devices through even when their model is not listed.
-            if (CameraModelSupported(identity.ModelID) || identity.Name.Substring(0, 4).Equals("AXIS"))
+            if (CameraModelSupported(identity.ModelID) || identity.Name.StartsWith("AXIS", StringComparison.Ordinal))
             {
                 // Returns null when the identity is not supported.
                 switch (service)
