@@ -860,6 +860,11 @@ namespace VALVOBEX.NorbeRix.Common.Camera
                 catch (Exception ex)
                 {
                     _log.Error("bgwPing_DoWork failed",ex);
+                    pingCamera = true;
+                    checkCamera.Stop();
+                    bgwPing.ReportProgress(0);
+                    lostConnection = true;
+                    break;
                 }
 
             } while (!worker.CancellationPending);
@@ -904,86 +909,98 @@ namespace VALVOBEX.NorbeRix.Common.Camera
             {
                 while (!isCanceled)
                 {
-                    StringBuilder sb = new StringBuilder();
-
-                    foreach (Spot spot in MeasurementObjects.Spots)
+                    try
                     {
+                        StringBuilder sb = new StringBuilder();
+
+                        foreach (Spot spot in MeasurementObjects.Spots)
+                        {
+                            if (worker.CancellationPending)
+                            {
+                                isCanceled = true;
+                                // This only leaves the current foreach; later loops still run until
+                                // the check after the reference temperatures ends the while loop.
+                                break; ;
+                            }
+
+                            if (!spot.Active)
+                                continue;
+
+                            spot.RetrieveValue();
+                            sb.Append("&");
+                            sb.Append(spot.FriendlyName);
+                            sb.Append(" ");
+                            sb.Append(CameraController.Instance.GetDataFromMeasurementObject(spot, _tempUnit));
+                        }
+
+                        foreach (Box box in MeasurementObjects.Boxes)
+                        {
+                            if (worker.CancellationPending)
+                            {
+                                isCanceled = true;
+                                break; ;
+                            }
+
+                            if (!box.Active)
+                                continue;
+
+                            box.RetrieveValue();
+                            sb.Append("&");
+                            sb.Append(box.FriendlyName);
+                            sb.Append(" ");
+                            sb.Append(CameraController.Instance.GetDataFromMeasurementObject(box, _tempUnit));
+                        }
+
+                        foreach (Diff diff in MeasurementObjects.Diffs)
+                        {
+                            if (worker.CancellationPending)
+                            {
+                                isCanceled = true;
+                                break; ;
+                            }
+
+                            if (!diff.Active)
+                                continue;
+
+                            diff.RetrieveValue();
+                            sb.Append("&");
+                            sb.Append(diff.FriendlyName);
+                            sb.Append(" ");
+                            sb.Append(CameraController.Instance.GetDataFromMeasurementObject(diff, _tempUnit));
+                        }
+
+                        foreach (RefTemp refTemp in MeasurementObjects.RefTemps)
+                        {
+                            refTemp.RetrieveValue();
+                        }
+
                         if (worker.CancellationPending)
                         {
                             isCanceled = true;
-                            // This only leaves the current foreach; later loops still run until
-                            // the check after the reference temperatures ends the while loop.
                             break; ;
                         }
 
-                        if (!spot.Active)
-                            continue;
+                        if (OnMeasureValues != null)
+                            OnMeasureValues(this, new MeasureEventArgs(sb.ToString()));
 
-                        spot.RetrieveValue();
-                        sb.Append("&");
-                        sb.Append(spot.FriendlyName);
-                        sb.Append(" ");
-                        sb.Append(CameraController.Instance.GetDataFromMeasurementObject(spot, _tempUnit));
-                    }
-
-                    foreach (Box box in MeasurementObjects.Boxes)
-                    {
-                        if (worker.CancellationPending)
+                        // A finished pass proves the camera answers, so the stopwatch restarts and the
+                        // next ping is put off.
+                        if (checkCamera.IsRunning)
                         {
-                            isCanceled = true;
-                            break; ;
+                            checkCamera.Reset();
+                            checkCamera.Start();
                         }
-
-                        if (!box.Active)
-                            continue;
-
-                        box.RetrieveValue();
-                        sb.Append("&");
-                        sb.Append(box.FriendlyName);
-                        sb.Append(" ");
-                        sb.Append(CameraController.Instance.GetDataFromMeasurementObject(box, _tempUnit));
+                        Thread.Sleep(1000);
                     }
-
-                    foreach (Diff diff in MeasurementObjects.Diffs)
+                    catch (Exception ex)
                     {
+                        _log.Error("bgwMeasure_DoWork failed", ex);
+                        pingCamera = true;
                         if (worker.CancellationPending)
-                        {
                             isCanceled = true;
-                            break; ;
-                        }
-
-                        if (!diff.Active)
-                            continue;
-
-                        diff.RetrieveValue();
-                        sb.Append("&");
-                        sb.Append(diff.FriendlyName);
-                        sb.Append(" ");
-                        sb.Append(CameraController.Instance.GetDataFromMeasurementObject(diff, _tempUnit));
+                        else
+                            Thread.Sleep(1000);
                     }
-
-                    foreach (RefTemp refTemp in MeasurementObjects.RefTemps)
-                    {
-                        refTemp.RetrieveValue();
-                    }
-
-                    if (worker.CancellationPending)
-                    {
-                        isCanceled = true;
-                        break; ;
-                    }
-
-                    if (OnMeasureValues != null)
-                        OnMeasureValues(this, new MeasureEventArgs(sb.ToString()));
-
-                    // A finished pass proves the camera answers, so the stopwatch restarts and the
-                    // next ping is put off.
-                    if (checkCamera.IsRunning)
-                    {
-                        checkCamera.Reset();
-                        checkCamera.Start();
-                    }
-                    Thread.Sleep(1000);
                 }
             }
             catch (ThreadAbortException threadAbortException)
