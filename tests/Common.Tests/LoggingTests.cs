@@ -21,6 +21,14 @@ namespace Common.Tests
             Assert.Contains("#W loud warning", text);
             Assert.Contains("#E loud error", text);
             Assert.DoesNotContain("quiet", text);
+
+            Log.SetFileLog(dir + "-error", LogLevel.ERROR);
+            Log.Warn("quiet warning", this);
+            Log.Error("loud error", this);
+            Log.Fatal("loud fatal", this);
+            text = File.ReadAllText(Log.GetLogPath());
+            Assert.Contains("#F loud fatal", text);
+            Assert.DoesNotContain("quiet", text);
         }
     }
 }

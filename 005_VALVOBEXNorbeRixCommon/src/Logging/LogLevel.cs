@@ -57,7 +57,7 @@ namespace VALVOBEX.NorbeRix.Common.Logging
             {
                 return false;
             }
-            if (highest == LogLevel.INFO)
+            if (highest == LogLevel.ERROR)
             {
                 if ((lowest == LogLevel.FATAL) || (lowest == LogLevel.ERROR))
                 {
