@@ -38,16 +38,21 @@ namespace VALVOBEX.NorbeRix.Common.Utils
                 // Other exceptions are logged and swallowed, so RunWorkerCompleted sees no Error.
                 _log.Error("bgwInitializeCamera_DoWork failed", exc);
             }
+            finally
+            {
+                workerThread = null;
+            }
         }
 
         public void Abort()
         {
-            if (workerThread != null)
+            Thread thread = workerThread;
+            if (thread != null)
             {
-                workerThread.Abort();
-                workerThread.Interrupt();
+                thread.Abort();
+                thread.Interrupt();
                 // Blocks the caller until the worker thread has finished.
-                workerThread.Join();
+                thread.Join();
                 workerThread = null;
             }
         }
