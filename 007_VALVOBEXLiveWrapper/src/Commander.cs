@@ -125,8 +125,9 @@ namespace VALVOBEX.LiveWrapper
 
             if (commander != null)
             {
-                // The second argument 1 is passed as the delete flag; commander_ is not cleared,
-                // so a second Dispose would delete again.
+                // The second argument 1 is passed as the delete flag; commander_ is cleared,
+                // so a second Dispose does not delete again.
+                commander_ = null;
                 void* result = Module1.DeleteCommander(commander, 1u);
             }
         }
@@ -217,7 +218,7 @@ namespace VALVOBEX.LiveWrapper
         /// </summary>
         public void Dispose()
         {
-            // A second call reaches DeleteCommander again on the same pointer.
+            // A second call finds commander_ cleared and does not delete it again.
             Dispose(true);
 
             GC.SuppressFinalize(this);
