@@ -221,8 +221,9 @@ namespace VALVOBEX.LiveWrapper
 
             if (liveCamera != null)
             {
-                // The second argument 1 is passed as the delete flag; camera_ is not cleared, so a
-                // second Dispose repeats it.
+                // The second argument 1 is passed as the delete flag; camera_ is cleared first,
+                // so a second Dispose does not repeat it.
+                camera_ = null;
                 void* result = Module1.DisposeLiveCamera(liveCamera, 1u);
             }
         }
@@ -234,7 +235,7 @@ namespace VALVOBEX.LiveWrapper
         ///
         public void Dispose()
         {
-            // Callers must call this only once, as native deletion runs on every call.
+            // Native deletion runs only once, as the camera pointer is cleared when it is deleted.
             Dispose(true);
 
             GC.SuppressFinalize(this);
