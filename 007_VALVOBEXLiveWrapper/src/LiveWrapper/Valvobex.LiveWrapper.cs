@@ -369,6 +369,7 @@ namespace VALVOBEX.LiveWrapper
 
             if (finder != null)
             {
+                finder_ = null;
                 Module1.DeleteFinder(finder);
             }
         }
