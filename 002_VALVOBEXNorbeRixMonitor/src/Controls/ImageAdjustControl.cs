@@ -255,9 +255,12 @@ namespace VALVOBEX.NorbeRix.Monitor.Controls
 			txtHigh.Text = VALVOBEX.NorbeRix.Common.Utils.Conversion.GetTempInSelectedUnit(valvobexCam.ImageAdjustLimitHigh, camera.TempUnit);
 			lblUnit.Text = VALVOBEX.NorbeRix.Common.Utils.Conversion.GetTempSymbol(camera.TempUnit);
 
-			// The change flags are not reset here.
+			// Writing the boxes above raised TextChanged. Clearing the flags stops a later Leave
+			// from sending these read-back values to the camera as user input.
 			_lastGoodLow = txtLow.Text;
 			_lastGoodHigh = txtHigh.Text;	
+			_txtLowChanged = false;
+			_txtHighChanged = false;
 		}
 
 		private void btnAdjust_Click(object sender, System.EventArgs e)
