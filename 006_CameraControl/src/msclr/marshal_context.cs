@@ -65,9 +65,9 @@ namespace msclr
             {
                 if (_ptr != null)
                 {
-                    // _ptr is not reset after freeing, so calling Dispose twice passes the same
-                    // pointer again.
+                    // _ptr is reset after freeing, so a second Dispose frees nothing.
                     Module1.aqs((void*)_ptr);
+                    _ptr = null;
                 }
             }
         
