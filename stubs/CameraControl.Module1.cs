@@ -182,5 +182,5 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Frees memory the native side allocated.</summary>
-    public static void aqs(void* p) { Marshal.FreeHGlobal((IntPtr)p); }
+    public static void FreeNative(void* p) { Marshal.FreeHGlobal((IntPtr)p); }
 }

@@ -12,13 +12,13 @@ internal static unsafe partial class Module1
     internal static CBonjourScanner* BonjourScannerNew() { return CBonjourScanner.Create(); }
 
     /// <summary>CBonjourScanner::SetResolveCallback.</summary>
-    internal static void aqd(CBonjourScanner* scanner, void* callback, void* context) { CBonjourScanner.SetResolveCallback(scanner, callback, context); }
+    internal static void BonjourScannerSetResolveCallback(CBonjourScanner* scanner, void* callback, void* context) { CBonjourScanner.SetResolveCallback(scanner, callback, context); }
 
     /// <summary>CBonjourScanner::SetDeviceCallback.</summary>
-    internal static void aqe(CBonjourScanner* scanner, void* callback, void* context) { CBonjourScanner.SetDeviceCallback(scanner, callback, context); }
+    internal static void BonjourScannerSetDeviceCallback(CBonjourScanner* scanner, void* callback, void* context) { CBonjourScanner.SetDeviceCallback(scanner, callback, context); }
 
     /// <summary>CBonjourScanner::Stop.</summary>
-    internal static void aqf(CBonjourScanner* scanner) { CBonjourScanner.Stop(scanner); }
+    internal static void BonjourScannerStop(CBonjourScanner* scanner) { CBonjourScanner.Stop(scanner); }
 
     /// <summary>CBonjourScanner::Scan(service).</summary>
     internal static void BonjourScannerScan(CBonjourScanner* scanner, int service) { CBonjourScanner.Scan(scanner, service); }
@@ -30,36 +30,36 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>The characters of a native string (c_str).</summary>
-    internal static sbyte* bdm(NativeStd.NativeString* s) { return (sbyte*)((BonjourString*)s)->Chars; }
+    internal static sbyte* NativeStringChars(NativeStd.NativeString* s) { return (sbyte*)((BonjourString*)s)->Chars; }
 
     /// <summary>Move-constructs a native string: target takes the characters, source is left empty.</summary>
-    internal static void bdk(NativeStd.NativeString* target, NativeStd.NativeString* source)
+    internal static void NativeStringMoveConstruct(NativeStd.NativeString* target, NativeStd.NativeString* source)
     {
         *(BonjourString*)target = *(BonjourString*)source;
         ((BonjourString*)source)->Chars = IntPtr.Zero;
     }
 
     /// <summary>Destroys a native string.</summary>
-    internal static void bdl(NativeStd.NativeString* target) { BonjourString.Free((BonjourString*)target); }
+    internal static void NativeStringDestroy(NativeStd.NativeString* target) { BonjourString.Free((BonjourString*)target); }
 
-    internal static void apa(NativeStd.NativeObject* target, NativeStd.NativeObject* source) { *target = *source; }
+    internal static void NativeObjectAssign(NativeStd.NativeObject* target, NativeStd.NativeObject* source) { *target = *source; }
 
-    internal static void beb(NativeStd.NativeNode* target, NativeStd.NativeNode* source)
+    internal static void NativeNodeSwap(NativeStd.NativeNode* target, NativeStd.NativeNode* source)
     {
         NativeStd.NativeNode t = *target; *target = *source; *source = t;
     }
 
-    internal static void asu(NativeStd.NativeList* target, NativeStd.NativeList* source) { *target = *source; }
+    internal static void NativeListCopyAssign(NativeStd.NativeList* target, NativeStd.NativeList* source) { *target = *source; }
 
-    internal static void atq(NativeStd.NativeMap* target, NativeStd.NativeMap* source) { *target = *source; }
+    internal static void NativeMapMoveAssign(NativeStd.NativeMap* target, NativeStd.NativeMap* source) { *target = *source; }
 
     /// <summary>SCamera::Disconnect.</summary>
-    internal static void azz(Native.Valvobex.SCamera* camera) { StandInCamera.All[camera->Camera].Set("SCamera.Connected", false); }
+    internal static void SCameraDisconnect(Native.Valvobex.SCamera* camera) { StandInCamera.All[camera->Camera].Set("SCamera.Connected", false); }
 
     /// <summary>SCamera's deleting destructor: disconnects, and frees the object where flags ask.</summary>
-    internal static void azj(Native.Valvobex.SCamera* camera, uint flags)
+    internal static void SCameraDelete(Native.Valvobex.SCamera* camera, uint flags)
     {
-        azz(camera);
+        SCameraDisconnect(camera);
         if ((flags & 1) != 0) Marshal.FreeHGlobal((IntPtr)camera);
     }
 }

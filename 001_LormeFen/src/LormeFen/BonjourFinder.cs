@@ -44,10 +44,10 @@ namespace LormeFen
 		{
 			this.handlerResolveReply_ = new NativeHandlerResolveReply(this.HandlerResolveReply);
 			this.refHandleResolveReply_ = GCHandle.Alloc(this.handlerResolveReply_);
-			Module1.aqd(this.bonjourScanner, Marshal.GetFunctionPointerForDelegate(this.handlerResolveReply_).ToPointer(), null);
+			Module1.BonjourScannerSetResolveCallback(this.bonjourScanner, Marshal.GetFunctionPointerForDelegate(this.handlerResolveReply_).ToPointer(), null);
 			this.handlerDeviceReply_ = new NativeHandlerDeviceReply(this.HandlerDeviceReply);
 			this.refHandleDeviceReply_ = GCHandle.Alloc(this.handlerDeviceReply_);
-			Module1.aqe(this.bonjourScanner, Marshal.GetFunctionPointerForDelegate(this.handlerDeviceReply_).ToPointer(), null);
+			Module1.BonjourScannerSetDeviceCallback(this.bonjourScanner, Marshal.GetFunctionPointerForDelegate(this.handlerDeviceReply_).ToPointer(), null);
 		}
 
         public unsafe void Scan(BonjourService service)
@@ -98,7 +98,7 @@ namespace LormeFen
 
         private static unsafe string Text(byte* nativeString)
 		{
-			return new string(Module1.bdm((NativeStd.NativeString*)nativeString));
+			return new string(Module1.NativeStringChars((NativeStd.NativeString*)nativeString));
 		}
 
 
@@ -107,8 +107,8 @@ namespace LormeFen
         /// </summary>
         public unsafe void UnRegisterHandler()
 		{
-			Module1.aqd(this.bonjourScanner, null, null);
-			Module1.aqe(this.bonjourScanner, null, null);
+			Module1.BonjourScannerSetResolveCallback(this.bonjourScanner, null, null);
+			Module1.BonjourScannerSetDeviceCallback(this.bonjourScanner, null, null);
 			if (this.refHandleResolveReply_.IsAllocated)
 			{
 				this.refHandleResolveReply_.Free();
@@ -123,7 +123,7 @@ namespace LormeFen
 
         public unsafe void Stop()
 		{
-			Module1.aqf(this.bonjourScanner);
+			Module1.BonjourScannerStop(this.bonjourScanner);
 		}
 
         // Instance handler for the device callback
@@ -140,9 +140,9 @@ namespace LormeFen
                 device.moreComing = *((byte*)pInfo + 89) != 0;
                 // Strings are copied into managed memory because pInfo is valid only during this
                 // call.
-                device.displayName = new string(Module1.bdm((NativeStd.NativeString*)((byte*)pInfo + 4)));
-                device.replyType = new string(Module1.bdm((NativeStd.NativeString*)((byte*)pInfo + 32)));
-                device.replyDomain = new string(Module1.bdm((NativeStd.NativeString*)((byte*)pInfo + 60)));
+                device.displayName = new string(Module1.NativeStringChars((NativeStd.NativeString*)((byte*)pInfo + 4)));
+                device.replyType = new string(Module1.NativeStringChars((NativeStd.NativeString*)((byte*)pInfo + 32)));
+                device.replyDomain = new string(Module1.NativeStringChars((NativeStd.NativeString*)((byte*)pInfo + 60)));
 				NativeDeviceReply(device);
 			}
 		}

@@ -12,7 +12,7 @@ namespace LormeFen
 
 		public unsafe void Disconnect()
 		{
-			Module1.azz(this.m_pCamera);
+			Module1.SCameraDisconnect(this.m_pCamera);
 		}
 
 		/// <summary>
@@ -23,7 +23,7 @@ namespace LormeFen
             Native.Valvobex.SCamera* left = this.m_pCamera;
             if (left != null)
 			{
-				Module1.azj(left, 1u);
+				Module1.SCameraDelete(left, 1u);
 				this.m_pCamera = null;
 			}
 		}

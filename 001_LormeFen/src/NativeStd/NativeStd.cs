@@ -21,7 +21,7 @@ namespace NativeStd
         [SpecialName]
         public unsafe static void MoveConstruct(NativeString* target, NativeString* source)
         {
-            Module1.bdk(target, source);
+            Module1.NativeStringMoveConstruct(target, source);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace NativeStd
         [SpecialName]
         public unsafe static void Destroy(NativeString* target)
         {
-            Module1.bdl(target);
+            Module1.NativeStringDestroy(target);
         }
     }
 
@@ -45,7 +45,7 @@ namespace NativeStd
         [SpecialName]
         public unsafe static void Assign(NativeObject* target, NativeObject* source)
         {
-            Module1.apa(target, source);
+            Module1.NativeObjectAssign(target, source);
         }
     }
 
@@ -60,7 +60,7 @@ namespace NativeStd
         [SpecialName]
         public unsafe static void Swap(NativeNode* target, NativeNode* source)
         {
-            Module1.beb(target, source);
+            Module1.NativeNodeSwap(target, source);
         }
     }
 
@@ -75,7 +75,7 @@ namespace NativeStd
         [SpecialName]
         public unsafe static void CopyAssign(NativeList* target, NativeList* source)
         {
-            Module1.asu(target, source);
+            Module1.NativeListCopyAssign(target, source);
         }
     }
 
@@ -90,7 +90,7 @@ namespace NativeStd
         [SpecialName]
         public unsafe static void MoveAssign(NativeMap* target, NativeMap* source)
         {
-            Module1.atq(target, source);
+            Module1.NativeMapMoveAssign(target, source);
         }
     }
 }

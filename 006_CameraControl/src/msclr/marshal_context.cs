@@ -66,7 +66,7 @@ namespace msclr
                 if (_ptr != null)
                 {
                     // _ptr is reset after freeing, so a second Dispose frees nothing.
-                    Module1.aqs((void*)_ptr);
+                    Module1.FreeNative((void*)_ptr);
                     _ptr = null;
                 }
             }
