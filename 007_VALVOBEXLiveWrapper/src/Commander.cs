@@ -128,7 +128,7 @@ namespace VALVOBEX.LiveWrapper
                 // The second argument 1 is passed as the delete flag; commander_ is cleared,
                 // so a second Dispose does not delete again.
                 commander_ = null;
-                void* result = Module1.DeleteCommander(commander, 1u);
+                Module1.DeleteCommander(commander, 1u);
             }
         }
 

@@ -224,7 +224,7 @@ namespace VALVOBEX.LiveWrapper
                 // The second argument 1 is passed as the delete flag; camera_ is cleared first,
                 // so a second Dispose does not repeat it.
                 camera_ = null;
-                void* result = Module1.DisposeLiveCamera(liveCamera, 1u);
+                Module1.DisposeLiveCamera(liveCamera, 1u);
             }
         }
 

@@ -25,11 +25,9 @@ namespace msclr
             /// </summary>
             void cleanup()
             {
-                object _current = null;
                 // Runs in insertion order, so entries added first are released first.
-                foreach (object _current_loopVar in _clean_up_list)
+                foreach (object _current in _clean_up_list)
                 {
-                    _current = _current_loopVar;
                     var context = _current as System.IDisposable;
                     if (context != null)
                     {
