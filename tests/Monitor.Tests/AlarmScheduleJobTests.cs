@@ -127,6 +127,10 @@ namespace Monitor.Tests
                     Button ok = Find<Button>(f, "btnOK");
                     messages.Add(Message(ok.PerformClick)); // no sender
                     mail.Sender = "monitor@plant.example";
+                    string receiverAndServer = mail.ReceiverAndServer;
+                    mail.ReceiverAndServer = "ops@plant.example:";
+                    messages.Add(Message(ok.PerformClick)); // no server
+                    mail.ReceiverAndServer = receiverAndServer;
                     Find<CheckBox>(f, "chkFTPImage").Checked = true;
                     messages.Add(Message(ok.PerformClick)); // no FTP user
                     Find<FtpSettingsControl>(f, "ftpSettingsControl1").LoginInfo = "cam:secret@127.0.0.1";
@@ -137,7 +141,7 @@ namespace Monitor.Tests
                     ok.PerformClick();
                 });
                 Call(form, "OpenScheduleForm");
-                Assert.Equal(new[] { Text("EMAIL_SERVER_SENDER_RECEIVER_REQUIRED"), Text("FTP_INFO_REQUIRED"),
+                Assert.Equal(new[] { Text("EMAIL_SERVER_SENDER_RECEIVER_REQUIRED"), Text("EMAIL_SERVER_SENDER_RECEIVER_REQUIRED"), Text("FTP_INFO_REQUIRED"),
                                      string.Format(Text("TOO_MANY_MEASUREMENT_OBJECTS_MAX_X"), 5), Text("SCHEDULE_SAVED") },
                              messages.Concat(new[] { Field<ToolStripItem>(form, "lblStatusMsg").Text }));
 
