@@ -18,7 +18,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Utils
 	class CameraFinder : IDisposable
 	{
 		private int RESOLVE_TIMEOUT_SECONDS = 10;
-		private ResolvInfo resolvedCamera;
 		private BonjourFinder finder;
 		private BonjourFinder axisFinder;
 		Dictionary<string, ResolvInfo> resolvedCameras = new Dictionary<string, ResolvInfo>();
@@ -107,8 +106,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Utils
 					resolvedCameras[message.Name] = info;
 				else
 					resolvedCameras.Add(info.Name,info);
-				// ResolvCamera polls this field as the result of a pending resolve.
-				resolvedCamera = info;
 			}
 		}
 
@@ -129,19 +126,18 @@ namespace VALVOBEX.NorbeRix.Monitor.Utils
 				
 				// Only the general finder is asked to resolve, even for devices the Axis scan
 				// reported.
-				resolvedCamera = null;
 				finder.Resolve(info.RawDevice);
 				var startTime = DateTime.Now;
 				// The UI message loop is pumped while waiting so that the reply callback can
-				// arrive. TimeSpan.Seconds is only the seconds component, not the total elapsed
-				// time.
-				while ((resolvedCamera == null || resolvedCamera.Name != info.Name) && (DateTime.Now - startTime).Seconds < RESOLVE_TIMEOUT_SECONDS)
+				// arrive and cache the device's result under its name; replies for other devices
+				// do not end the wait. TimeSpan.Seconds is only the seconds component, not the
+				// total elapsed time.
+				while (!resolvedCameras.ContainsKey(info.Name) && (DateTime.Now - startTime).Seconds < RESOLVE_TIMEOUT_SECONDS)
 					Application.DoEvents();
 
-				ResolvInfo returnInfo = (resolvedCamera != null && resolvedCamera.Name == info.Name) ? resolvedCamera : null;
-				// The field is cleared so that the next resolve does not return this result again.
 				// The result is null when the wait timed out.
-				resolvedCamera = null;
+				ResolvInfo returnInfo;
+				resolvedCameras.TryGetValue(info.Name, out returnInfo);
 				return returnInfo;
 			}
 		}
