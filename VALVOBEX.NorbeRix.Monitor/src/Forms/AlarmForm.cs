@@ -563,9 +563,8 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 txtTempSensorDuration.SelectAll();
                 return false;
             }
-            // A sensor value is always a temperature, so the temperature upper limit applies
-            // whatever result type the measurement tab shows.
-            double maxTempSensorTemp = 5000.0;
+            // A sensor value is always a temperature, so MaxTemperature applies whatever result
+            // type the measurement tab shows.
             try
             {
                 _alarm.tempSensorValue = Conversion.GetTempInKelvinFromSelectedUnit(txtTempSensorAlarmValue.Text, _tempUnit);
@@ -573,7 +572,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 // The range is checked after conversion, against MinThresholdTemp and the
                 // temperature upper limit. OverflowException is thrown on purpose so that the
                 // out-of-range handler below is reused.
-                if (_alarm.tempSensorValue < MinThresholdTemp || _alarm.tempSensorValue > maxTempSensorTemp)
+                if (_alarm.tempSensorValue < MinThresholdTemp || _alarm.tempSensorValue > MaxTemperature)
                 {
                     throw new OverflowException();
                 }
@@ -583,7 +582,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                 // The limits are converted back to the selected unit so that the message uses the
                 // same unit as the input.
                 string minThresholdTempString = Conversion.GetTempInSelectedUnitTwoDecimals(MinThresholdTemp, _tempUnit);
-                string maxThresholdTempString = Conversion.GetTempInSelectedUnitTwoDecimals(maxTempSensorTemp, _tempUnit);
+                string maxThresholdTempString = Conversion.GetTempInSelectedUnitTwoDecimals(MaxTemperature, _tempUnit);
 
                 ShowErrorMessage(String.Format(MonitorResources.TEMPSENSOR_OUT_OF_RANGE, minThresholdTempString, maxThresholdTempString));
                 txtTempSensorAlarmValue.Focus();
@@ -838,7 +837,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             {
                 unit += string.Concat(" (", tempSymbol, "):");
                 // Non-distance results are temperatures with an upper limit of 5000.
-                MaxThresholdTemp = 5000.0;
+                MaxThresholdTemp = MaxTemperature;
             }
             else
             {
@@ -900,11 +899,15 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
         private static ILog _log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType); // Logger for this class
         
         /// <summary>
+        /// The upper limit of a temperature, in Kelvin; a temperature sensor's value is always held to it.
+        /// </summary>
+        private const double MaxTemperature = 5000.0;
+        /// <summary>
         /// These limits are not constants: GetUnit rewrites MaxThresholdTemp each time the result
         /// type changes.
         /// </summary>
         private double MinThresholdTemp = 0.0;
-        private double MaxThresholdTemp = 5000.0;
+        private double MaxThresholdTemp = MaxTemperature;
         private AlarmData _alarm;
         private TemperatureUnit _tempUnit;
         private ListBox.ObjectCollection _measurementObjects;
