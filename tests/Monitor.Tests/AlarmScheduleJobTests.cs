@@ -155,11 +155,32 @@ namespace Monitor.Tests
                         Find<CheckBox>(f, "chkEmailImage").Checked, Find<MailSettingsControl>(f, "mailSettingsControl1").ReceiverAndServer,
                         Find<CheckBox>(f, "chkFTPImage").Checked, Find<FtpSettingsControl>(f, "ftpSettingsControl1").LoginInfo,
                         Find<ImageFormatControl>(f, "imageFormatControl1").ImageFormat, string.Join(",", Find<CheckedListBox>(f, "lbxMeasurementObjects").CheckedItems.Cast<string>()) };
-                    f.Close();
+                    // Every day takes Monday's times; then Monday alone is switched off.
+                    Find<ScheduleDayControl>(f, "scheduleAll").Checked = true;
+                    Find<Button>(f, "btnOK").PerformClick();
                 });
                 Call(form, "OpenScheduleForm");
                 Assert.Equal(new object[] { true, true, "07:30", "18:00", "0:15", false, true, "ops@plant.example:127.0.0.1", true, "cam:secret@127.0.0.1",
                                             ImageFormat.FFF, "Spot 1,Spot 2,Spot 3,Spot 4,Spot 5" }, readBack);
+                WhenOpen<ScheduleForm>(f =>
+                {
+                    Find<ScheduleDayControl>(f, "scheduleAll").Checked = false;
+                    Find<ScheduleDayControl>(f, "scheduleMonday").Checked = false;
+                    Find<Button>(f, "btnOK").PerformClick();
+                });
+                Call(form, "OpenScheduleForm");
+                // Reopened and confirmed with OK, twice: neither "Every day" nor Monday is on.
+                var mondayOff = new List<bool>();
+                for (int i = 0; i < 2; i++)
+                {
+                    WhenOpen<ScheduleForm>(f =>
+                    {
+                        mondayOff.Add(!Find<ScheduleDayControl>(f, "scheduleAll").Checked && !Find<ScheduleDayControl>(f, "scheduleMonday").Checked);
+                        Find<Button>(f, "btnOK").PerformClick();
+                    });
+                    Call(form, "OpenScheduleForm");
+                }
+                Assert.Equal(new[] { true, true }, mondayOff);
             });
         }
 

@@ -139,9 +139,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
                     if (newAll)
                     {
                         // All Days stays checked only if every day from Tuesday on equals the day
-                        // before it and is itself checked. Once one day fails the test, newAll
+                        // before it and both are checked. Once one day fails the test, newAll
                         // stays false for the rest of the loop.
-                        newAll = scheduleControl.Equals(previous) && scheduleControl.Checked;
+                        newAll = scheduleControl.Equals(previous) && scheduleControl.Checked && previous.Checked;
                     }
                 }
                 previous = scheduleControl;
