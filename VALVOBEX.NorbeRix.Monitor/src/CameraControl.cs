@@ -1606,8 +1606,6 @@ namespace VALVOBEX.NorbeRix.Monitor
 
         private void VisualAlarm()
         {
-            // _visualAlarm is never cleared here or in AckAlarm. Flashing stops only through
-            // _alarmTrigged.
             _visualAlarm = true;
             ToggleBackgroundColor();
         }
@@ -1635,6 +1633,7 @@ namespace VALVOBEX.NorbeRix.Monitor
         public void AckAlarm()
         {
             _alarmTrigged = false;
+            _visualAlarm = false;
             _myPlayer.Stop();
             listViewAlarms.Invalidate();
         }

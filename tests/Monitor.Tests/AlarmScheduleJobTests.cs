@@ -62,6 +62,15 @@ namespace Monitor.Tests
                 Pump(() => logged(Text("EVENTLOG_TYPE_ALARM_OFF")));
                 Assert.True(logged(Text("EVENTLOG_TYPE_ALARM_OFF")));
 
+                // Acknowledged, the alarm trips again without flash: the frame does not flash.
+                tile.AckAlarm();
+                Pump(() => frame.BackColor != Color.Red, 3);
+                log.Items.Clear();
+                Edit(form, 0, f => { Find<CheckBox>(f, "chkActionFlash").Checked = false; Find<TextBox>(f, "txtThresholdTemp").Text = "-100"; });
+                Pump(() => logged(Text("EVENTLOG_TYPE_ALARM_ON")));
+                Pump(() => frame.BackColor == Color.Red, 3);
+                Assert.Equal(new object[] { true, false }, new object[] { logged(Text("EVENTLOG_TYPE_ALARM_ON")), frame.BackColor == Color.Red });
+
                 // A change of type replaces the alarm, in the list and in the camera.
                 Edit(form, 0, f => Find<TabControl>(f, "tabControl1").SelectedIndex = 1);
                 Assert.IsType<DigitalInputAlarm>(((LiveCamera)tile.Camera).Alarms.AlarmList[0]);
