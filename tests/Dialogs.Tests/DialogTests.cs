@@ -117,6 +117,17 @@ namespace Dialogs.Tests
                     camera.Connect();
                     Assert.Equal(new object[] { true, "R", "127.0.0.12" }, new object[] { camera.Connected, camera.Model, camera.IPAddress });
                     camera.Disconnect();
+
+                    WhenOpen<AddCameraForm>(dialog =>
+                    {
+                        Find<TextBox>(dialog, "txtIPAddress").Text = "127.0.0.14";
+                        Find<ComboBox>(dialog, "cboType").SelectedItem = CameraType.Axis;
+                        Find<Button>(dialog, "btnOK").PerformClick();
+                    });
+                    Call(selection, "buttonAddCamera_Click", selection, EventArgs.Empty);
+                    IdentityHolder axis = list.Items.Cast<IdentityHolder>().Single(h => h.Name == "127.0.0.14 (127.0.0.14)");
+                    using (ICamera axisCamera = CameraFactory.CreateBrandedCamera(axis.Identity, DateTime.Now))
+                        Assert.IsType<AxisCamera>(axisCamera);
                 }
             });
         }
