@@ -88,6 +88,12 @@ namespace Monitor.Tests
                     dialog.ShowScale = false;
                     Find<Button>(dialog, "buttonOK").PerformClick();
                 });
+                // Unticked and then cancelled, the overlay stays on.
+                WithDialog<OverlayGraphicsForm>(overlayGraphics, dialog =>
+                {
+                    dialog.ShowOverlayGraphics = false;
+                    Find<Button>(dialog, "buttonCancel").PerformClick();
+                });
                 bool[] readBack = null;
                 WithDialog<OverlayGraphicsForm>(overlayGraphics, dialog =>
                 {

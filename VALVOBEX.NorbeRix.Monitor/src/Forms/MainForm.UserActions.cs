@@ -702,11 +702,10 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             using (var form = new OverlayGraphicsForm(_primarySelectedCameraControl))
             {
                 SetPrimaryCamViewerFormNotTopMost();
-                form.ShowDialog();
+                var res = form.ShowDialog();
                 SetPrimaryCamViewerFormTopMost();
-                // Copies the dialog's overlay choice to the checkbox whatever the dialog result
-                // was.
-                chkShowGraphics.Checked = form.ShowOverlayGraphics;
+                if (res == DialogResult.OK)
+                    chkShowGraphics.Checked = form.ShowOverlayGraphics;
             }
         }
 
