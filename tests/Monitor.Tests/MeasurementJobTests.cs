@@ -76,12 +76,14 @@ namespace Monitor.Tests
             OnUiThread(() =>
             {
                 MainForm form = Analysis(out CameraControl tile);
-                // A position that is not an integer is refused first, and the dialog stays open to correct it.
-                string refused = null;
+                // A position that is not an integer, or one past the image's last column, is refused first, and the dialog stays open to correct it.
+                string refused = null, outside = null;
                 Edit<SpotForm>(form, "Spot 1", first =>
                 {
                     Find<TextBox>(first, "txtX").Text = "abc";
                     refused = Message(Find<Button>(first, "btnOK").PerformClick);
+                    Find<TextBox>(first, "txtX").Text = StandInCamera.Width.ToString();
+                    outside = Message(Find<Button>(first, "btnOK").PerformClick);
                     WhenOpen<SpotForm>(spot =>
                     {
                         Find<TextBox>(spot, "txtX").Text = "20";
@@ -92,7 +94,7 @@ namespace Monitor.Tests
                         Find<Button>(spot, "btnOK").PerformClick();
                     });
                 });
-                Assert.Equal(Text("ERROR_ONLY_INTEGERS_ALLOWED"), refused);
+                Assert.Equal(new[] { Text("ERROR_ONLY_INTEGERS_ALLOWED"), Text("ERROR_SPOT_X_OUT_OF_BOUNDS") }, new[] { refused, outside });
                 Assert.Equal(new object[] { 20, 30, true, true, 0.9 },
                              new object[] { Furnace.Get("Spots.1.X", 0), Furnace.Get("Spots.1.Y", 0), Furnace.Get("Spots.1.Active", false), Furnace.Get("Spots.1.LocalObjectParameters", false), Furnace.Get("Spots.1.Emissivity", 0.0) });
 

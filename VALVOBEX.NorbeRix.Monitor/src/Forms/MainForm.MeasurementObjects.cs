@@ -30,9 +30,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             spotData.emis = spot.Emissivity;
             spotData.objDist = spot.ObjectDistance;
             spotData.reflAppTemp = spot.AmbientTemperature;
-            // The dialog uses the detector size to limit the spot position to valid pixels.
-            spotData.maxWidth = (CameraController.Instance.PrimarySelected as ValvobexCamera).DetectorSize.Width;
-            spotData.maxHeight = (CameraController.Instance.PrimarySelected as ValvobexCamera).DetectorSize.Height;
+            // The dialog limits the spot position to the detector's last pixel index.
+            spotData.maxWidth = (CameraController.Instance.PrimarySelected as ValvobexCamera).DetectorSize.Width - 1;
+            spotData.maxHeight = (CameraController.Instance.PrimarySelected as ValvobexCamera).DetectorSize.Height - 1;
 
             // Local object parameters are offered only when the camera model ID is "S".
             if ((CameraController.Instance.PrimarySelected as ValvobexCamera).Identity.ModelID == "S")
