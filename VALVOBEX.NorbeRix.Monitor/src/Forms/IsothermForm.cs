@@ -51,6 +51,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             _tempUnit = cameraControl.Camera.TempUnit;
 
             InitializeComponent();
+            LoadResourceStrings();
 
             // Must run before the type and colour selections, which need the items to be present.
             FillComboboxes(cameraControl, isotherm);
@@ -82,8 +83,6 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             chkShowISo.Checked = isotherm.Active;
 
             SetColor(isotherm);
-
-            LoadResourceStrings();
 
             // Until here, the TextChanged and SelectedIndexChanged events raised by filling the
             // controls leave Apply disabled.
