@@ -29,6 +29,13 @@ namespace Common.Tests
             text = File.ReadAllText(Log.GetLogPath());
             Assert.Contains("#F loud fatal", text);
             Assert.DoesNotContain("quiet", text);
+
+            Log.SetFileLog(dir + "-fatal", LogLevel.FATAL);
+            Log.Error("quiet error", this);
+            Log.Fatal("loud fatal", this);
+            text = File.ReadAllText(Log.GetLogPath());
+            Assert.Contains("#F loud fatal", text);
+            Assert.DoesNotContain("quiet", text);
         }
     }
 }

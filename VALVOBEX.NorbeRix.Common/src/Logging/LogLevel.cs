@@ -55,7 +55,7 @@ namespace VALVOBEX.NorbeRix.Common.Logging
             }
             if (highest == LogLevel.FATAL)
             {
-                return false;
+                return true;
             }
             if (highest == LogLevel.ERROR)
             {
