@@ -39,6 +39,8 @@ namespace Monitor.Tests
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+            // The program is closed and its UI thread ends before the tests' domain unloads: Mono can crash aborting a thread that is still ending.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { work.Add(() => _mainForm?.Close()); work.CompleteAdding(); thread.Join(10000); };
             return work;
         }
 
