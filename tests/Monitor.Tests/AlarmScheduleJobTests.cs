@@ -37,10 +37,15 @@ namespace Monitor.Tests
                 Func<string, bool> logged = type => log.Items.Cast<ListViewItem>().Any(i => i.Text == type && i.SubItems[3].Text.StartsWith("#1 Spot 1"));
 
                 // Alarm 1 is set (inactive) to spot 1 above -100 °C with beep and flash, then activated from the context menu.
-                // A threshold below absolute zero is refused first, and the dialog stays open to correct it.
-                string refused = null;
+                // A threshold below absolute zero is refused first, and the dialog stays open to correct it; so is an empty function list, as with no camera selected.
+                string refused = null, noFunction = null;
                 Edit(form, 0, f =>
                 {
+                    ComboBox functions = Find<ComboBox>(f, "cboFunction");
+                    object[] listed = functions.Items.Cast<object>().ToArray();
+                    functions.Items.Clear();
+                    try { noFunction = Message(Find<Button>(f, "btnOK").PerformClick); } catch (Exception ex) { noFunction = ex.Message; }
+                    functions.Items.AddRange(listed);
                     Find<ComboBox>(f, "cboFunction").SelectedIndex = 0; // Spot 1
                     Find<ComboBox>(f, "cboCondition").SelectedIndex = 0; // Above
                     Find<TextBox>(f, "txtThresholdTemp").Text = "-300";
@@ -49,6 +54,7 @@ namespace Monitor.Tests
                     refused = Message(Find<Button>(f, "btnOK").PerformClick);
                 }, f => Find<TextBox>(f, "txtThresholdTemp").Text = "-100");
                 Assert.StartsWith(Text("THRESHOLDTEMP_OUT_OF_RANGE").Split('{')[0], refused);
+                Assert.Equal(string.Format(Text("MEASUREMENT_FUNCTION_NOT_SUPPORTED_X"), ""), noFunction);
                 Call(form, "contextMenuAlarms_Opening", form, new CancelEventArgs());
                 Field<ToolStripMenuItem>(form, "activeAlarmToolStripMenuItem").PerformClick();
                 Pump(() => logged(Text("EVENTLOG_TYPE_ALARM_ON")));

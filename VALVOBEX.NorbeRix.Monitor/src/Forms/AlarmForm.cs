@@ -346,7 +346,7 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
 
             cboFunction.Items.Clear();
             // If no camera is selected the function list stays empty, and the measurement tab then
-            // has no function to validate.
+            // refuses OK.
             ValvobexCamera fCamera = (ValvobexCamera)CameraController.Instance.PrimarySelected;
             if (fCamera != null)
             {
@@ -625,6 +625,13 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms
             _alarm.measurementResultType = resultType;
 
             IMeasurementObject measObj = (IMeasurementObject)cboFunction.SelectedItem;
+
+            // An empty function list (no camera selected) leaves no function to save.
+            if (measObj == null)
+            {
+                ShowErrorMessage(string.Format(MonitorResources.MEASUREMENT_FUNCTION_NOT_SUPPORTED_X, string.Empty));
+                return false;
+            }
 
             if (measObj is Spot)
             {
