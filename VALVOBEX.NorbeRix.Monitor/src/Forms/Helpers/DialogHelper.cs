@@ -134,9 +134,9 @@ namespace VALVOBEX.NorbeRix.Monitor.Forms.Helpers
                 case DialogResult.OK:
                     {
                         filename = dialog.FileName;
-                        // Bitmap.FromFile keeps the file open for as long as the bitmap exists.
-                        // Saving back over the same path while it is loaded can therefore fail.
-                        bitmap = (Bitmap)Bitmap.FromFile(filename);
+                        // Read from a copy in memory, so the file is not held open while the bitmap
+                        // exists and can be saved back over.
+                        bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(filename)));
 
                         _log.Debug("Bitmap with name " + dialog.FileName + " loaded");
                     }
